@@ -5,7 +5,7 @@ using mrmf;
 
 public partial class SettingsHost : UserControl
 {
-    xxdll.SqlDB DB = new xxdll.SqlDB();
+    DataAccess.SqlDB DB = new DataAccess.SqlDB();
     public SettingsHost()
     {
         InitializeComponent();
@@ -26,7 +26,7 @@ public partial class SettingsHost : UserControl
 
 
         splitContainer1.Panel2.Controls.Clear();
-        StaffSettingsPanel user = new StaffSettingsPanel();
+        EmployeeSettings user = new EmployeeSettings();
         user.Dock = DockStyle.Fill;
         splitContainer1.Panel2.Controls.Add(user);
     }
@@ -66,7 +66,7 @@ public partial class SettingsHost : UserControl
     private void glassButton5_Click(object sender, EventArgs e)
     {
         splitContainer1.Panel2.Controls.Clear();
-        StaffSettingsPanel user = new StaffSettingsPanel();
+        EmployeeSettings user = new EmployeeSettings();
         user.Dock = DockStyle.Fill;
         splitContainer1.Panel2.Controls.Add(user);
     }

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using SGSQLDB;
 using System.Data.SqlClient;
 using LxGrdView;
-using DevExpress.XtraGrid;
-using GetDateLX;
-using FastReport.Bars;
 
 namespace TjBb
 {

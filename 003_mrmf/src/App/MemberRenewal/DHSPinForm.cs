@@ -10,7 +10,7 @@ namespace App.MemberRenewal
 	/// </summary>
 	public class DHSPinForm : System.Windows.Forms.Form
 	{
-		xxdll.SqlDB DB=new xxdll.SqlDB();
+		DataAccess.SqlDB DB=new DataAccess.SqlDB();
 		System.Data.DataSet dataset=new System.Data.DataSet();
 		System.Data.DataTable dt=new System.Data.DataTable();
 		private System.Windows.Forms.Label label1;

@@ -1,0 +1,7 @@
+// Not written yet: a placeholder of the right base type until its issue writes the screen.
+namespace mrmf.HuYuanGli
+{
+    public class MultiLevelMemberView : System.Windows.Forms.UserControl
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Not written yet: a placeholder of the right base type until its issue writes the screen.
+namespace TjBb
+{
+    public class yuangongticheng : System.Windows.Forms.Form
+    {
+    }
+}
