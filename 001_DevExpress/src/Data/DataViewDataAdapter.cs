@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
-using DevExpress.Data.Native;
 using System.Windows.Forms;
 
 namespace DevExpress.Data {

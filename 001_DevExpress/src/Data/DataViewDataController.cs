@@ -181,15 +181,10 @@ namespace DevExpress.Data {
 
 			if(oldRow == null || newRow == null) return false;
 
-			DataRowState oldState = oldRow.RowState;
-			DataRowState newState = newRow.RowState;
-
-			// If only one of the two rows is newly added, both indexes are set to that row's
-			// index, so the remove and add happen at the same place.
-			if(newState != oldState) {
-				if(newState == DataRowState.Added) oldIndex = newIndex;
-				if(oldState == DataRowState.Added) newIndex = oldIndex;
-			}
+			// A new row committed into a sorted view moves from past the shown rows, where the
+			// controller never had it; the remove and add then happen at its new place, and the
+			// ItemAdded that follows puts it in.
+			if(oldIndex >= VisibleCount) oldIndex = newIndex;
 			bool reSorted = false;
 			// A single | runs both calls even when the first one reports a resort.
 			reSorted |= InternalRowDeleted(oldIndex, false) | InternalRowAdded(newIndex, false);
