@@ -1,10 +1,11 @@
 # Sourced by test.sh and start.sh: brings up what the program needs on this machine.
 # - the PDF printer: CUPS with cups-pdf, a printer named PDF (jobs land as PDF files in ~/PDF);
-# - a private PostgreSQL cluster in .data/ (port 54329) with the schema and seed of 003_mrmf/db;
+# - a private PostgreSQL cluster in .data/ (port $PGPORT, default 54329) with the schema and seed of 003_mrmf/db;
 # - the SQL Server stand-in (stubs/SqlServer, port 14330) that hands the program's SQL to it.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 PGBIN=/usr/lib/postgresql/15/bin
-PGPORT=54329
+PGPORT=${PGPORT:-54329}     # the ports may be set apart for a second checkout on the same machine
+SQLPORT=${SQLPORT:-14330}
 export MONO_IOMAP=all
 
 up_printer() {
@@ -30,10 +31,10 @@ up_db() { # up_db [reset]
     $PSQL -d postgres -c "create database mrmf"
     $PSQL -d mrmf -f "$ROOT/003_mrmf/db/schema.sql" -f "$ROOT/003_mrmf/db/seed.sql"
   fi
-  if ! (echo >/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
+  if ! (echo >/dev/tcp/127.0.0.1/$SQLPORT) 2>/dev/null; then
     dotnet build -v q -nologo "$ROOT/stubs/SqlServer" >/dev/null
-    nohup dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" >"$DATA/sqlserver.log" 2>&1 &
-    for i in $(seq 100); do (echo >/dev/tcp/127.0.0.1/14330) 2>/dev/null && break; sleep 0.2; done
+    SQLSTUB_PORT=$SQLPORT SQLSTUB_PG="Host=127.0.0.1;Port=$PGPORT;Database=mrmf;Username=postgres;Pooling=false" nohup dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" >"$DATA/sqlserver.log" 2>&1 &
+    for i in $(seq 100); do (echo >/dev/tcp/127.0.0.1/$SQLPORT) 2>/dev/null && break; sleep 0.2; done
   fi
 }
 

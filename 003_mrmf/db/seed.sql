@@ -19,3 +19,11 @@ insert into 预约管理 (预约时间, 预约员工, 详细信息, 接待状态
 insert into 报表文件 values
   ('添加会员一', convert_to('<Report Title="会员入会单"/>', 'UTF8')),
   ('计次一', convert_to('<Report Title="计次消费单"/>', 'UTF8'));
+-- Some history: bills, top-ups, employees' work and a redemption.
+insert into xiaofei (会员, 商品, 数量, 单价, 金额, 付款方式, 员工, 日期) values
+  ('1', 1, 1, 30, 30, '卡内余额', 1, '2026-12-01 10:00'), ('1', 3, 1, 150, 150, '现金', 2, '2026-12-02 11:00'),
+  ('2', 2, 1, 180, 180, '卡内余额', 1, '2026-12-03 14:00');
+insert into yuangongticheng (ygname, 会员, 金额, 日期) values
+  (1, '1', 30, '2026-12-01 10:00'), (2, '1', 150, '2026-12-02 11:00'), (1, '2', 180, '2026-12-03 14:00');
+insert into chongzhi (会员, 金额, 日期) values ('1', 500, '2026-11-20 09:00'), ('3', 1000, '2026-11-25 16:00');
+insert into 兑换商品记录 (商品编号, 兑换日期, 兑换数量, 兑换分数, 会员, 剩余积分) values (3, '2026-12-05 12:00', 1, 20, '1', 100);
