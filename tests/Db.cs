@@ -6,8 +6,8 @@ using mrmf;
 namespace Tests
 {
     /// <summary>
-    /// Test helpers: reads the database through the program's SqlDB, and changes settings in the
-    /// program's SGJXCPOS.ini for the length of a test.
+    /// Test helpers: reads the database through the program's SqlDB; Settings changes the program's
+    /// ini files for the length of a test.
     /// </summary>
     public static class Db
     {
@@ -29,8 +29,16 @@ namespace Tests
 
     public sealed class Settings : IDisposable
     {
-        private readonly INIClass ini = new INIClass();
+        private readonly SGSQLDB.IniClass ini = new SGSQLDB.IniClass();
         private readonly List<string[]> old = new List<string[]>();
+
+        /// <summary>Changes SGJXCPOS.ini, or the named ini file beside the program.</summary>
+        public Settings(string file = "SGJXCPOS.ini")
+        {
+            ini.INIClass(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(inipathOfProgram), file));
+        }
+
+        private static readonly string inipathOfProgram = new INIClass().inipath;
 
         /// <summary>Sets section/key pairs: Set("JenFenXinxi", "putongJifen", "true", ...).</summary>
         public Settings Set(string section, params string[] keyValues)
