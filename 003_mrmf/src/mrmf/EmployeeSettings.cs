@@ -187,6 +187,7 @@ namespace mrmf
             string sql = "select * from yuangong";
             DataSet dsjl = DB.GetDataSet(sql);
             dataGridView1.DataSource = dsjl.Tables[0];
+            dataGridView1.Columns["序号"].Visible = false;
         }
         private void glassButton5_Click(object sender, EventArgs e)
         {

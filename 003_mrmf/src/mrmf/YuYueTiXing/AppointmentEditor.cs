@@ -29,8 +29,8 @@ namespace mrmf.YuYueTiXing
         public AppointmentEditor()
         {
             InitializeComponent();
-            dateTimePicker1.Text = DateTime.Now.ToString();
-            dateTimePicker2.Text = DateTime.Now.ToString();
+            dateTimePicker1.Value = DateTime.Now;
+            dateTimePicker2.Value = DateTime.Now;
             yg();
         }
         private void yg()
@@ -56,7 +56,7 @@ namespace mrmf.YuYueTiXing
                     dateTimePicker1.Value=DateTime.Parse(dsu.Tables[0].Rows[0]["预约时间"].ToString().Trim());
                     dateTimePicker2.Value=DateTime.Parse(dsu.Tables[0].Rows[0]["预约时间"].ToString().Trim());
                     textBox1.Text=dsu.Tables[0].Rows[0]["详细信息"].ToString().Trim();
-                    comboBox1.SelectedValue=dsu.Tables[0].Rows[0]["预约员工"].ToString().Trim();
+                    comboBox1.SelectedValue=dsu.Tables[0].Rows[0]["预约员工"];
                     comboBox2.Text=dsu.Tables[0].Rows[0]["接待状态"].ToString().Trim();
                 }
             }

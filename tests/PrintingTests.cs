@@ -1,0 +1,46 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace Tests
+{
+    public class PrintingTests
+    {
+        private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        /// <summary>Runs print and returns the text of the PDF that the printer PDF writes for it, or null.</summary>
+        public static string Printed(Action print)
+        {
+            Directory.CreateDirectory(PdfDir);
+            string[] before = Directory.GetFiles(PdfDir);
+            print();
+            for (int i = 0; i < 100; i++)
+            {
+                string pdf = Directory.GetFiles(PdfDir).Except(before).FirstOrDefault();
+                if (pdf != null)
+                {
+                    Thread.Sleep(500);
+                    Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string text = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    return text;
+                }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ReceiptPrintsTheMemberUnderItsTitles()
+        {
+            string text = Printed(() => mrmf.PringClass.dayingdb("添加会员一", " where 序号='1'"));
+            Assert.NotNull(text);
+            Assert.Contains("会员入会单", text);
+            Assert.Contains("A0001", text);
+            Assert.Contains("会员凭证", text);
+        }
+    }
+}
