@@ -205,6 +205,7 @@ namespace LxGrdView
             {
                 using (Font font = new Font("宋体", 8F))
                 using (Font bt = new Font("宋体", 12F, FontStyle.Bold))
+                using (StringFormat sf = new StringFormat(StringFormatFlags.NoClip)) // Mono 打印时按格裁剪会丢掉文字
                 {
                     float y = e.MarginBounds.Top;
                     e.Graphics.DrawString(Setkey, bt, Brushes.Black, e.MarginBounds.Left, y);
@@ -212,13 +213,13 @@ namespace LxGrdView
                     float h = font.GetHeight(e.Graphics) + 2;
                     float w = lie.Count == 0 ? 0 : e.MarginBounds.Width / (float)lie.Count;
                     for (int i = 0; i < lie.Count; i++)
-                        e.Graphics.DrawString(lie[i].HeaderText, font, Brushes.Black, new RectangleF(e.MarginBounds.Left + i * w, y, w, h));
+                        e.Graphics.DrawString(lie[i].HeaderText, font, Brushes.Black, new RectangleF(e.MarginBounds.Left + i * w, y, w, h), sf);
                     y += h;
                     e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left, y, e.MarginBounds.Right, y);
                     while (next < hang.Count && y + h <= e.MarginBounds.Bottom)
                     {
                         for (int i = 0; i < lie.Count; i++)
-                            e.Graphics.DrawString(hang[next][i], font, Brushes.Black, new RectangleF(e.MarginBounds.Left + i * w, y, w, h));
+                            e.Graphics.DrawString(hang[next][i], font, Brushes.Black, new RectangleF(e.MarginBounds.Left + i * w, y, w, h), sf);
                         y += h;
                         next++;
                     }
