@@ -200,7 +200,6 @@ namespace LxGrdView
             hang.Add(lie.ConvertAll(c => he[c.Index]).ToArray());
             int next = 0;
             PrintDocument pd = new PrintDocument();
-            pd.DefaultPageSettings.Landscape = lie.Count > 8;
             pd.PrintPage += delegate (object sender, PrintPageEventArgs e)
             {
                 using (Font font = new Font("宋体", 8F))
