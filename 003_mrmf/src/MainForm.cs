@@ -66,23 +66,6 @@ namespace mrmf
             f1.ShowDialog();
         }
 
-        private static void SheZhi(Glass.GlassButton b, string name, string text, int x, int tab, EventHandler click)
-        {
-            b.BackColor = Color.WhiteSmoke;
-            b.Cursor = Cursors.Hand;
-            b.ForeColor = Color.Black;
-            b.GlowColor = Color.DarkOrange;
-            b.InnerBorderColor = Color.White;
-            b.Location = new Point(x, 9);
-            b.Name = name;
-            b.OuterBorderColor = Color.Black;
-            b.ShineColor = Color.DarkGray;
-            b.Size = new Size(87, 23);
-            b.TabIndex = tab;
-            b.Text = text;
-            b.Click += click;
-        }
-
         private void InitializeComponent()
         {
             this.panel1 = new Panel();
@@ -108,11 +91,11 @@ namespace mrmf
             this.panel1.Name = "panel1";
             this.panel1.Size = new Size(900, 40);
             this.panel1.TabIndex = 0;
-            SheZhi(this.glassButton1, "glassButton1", "会员消费", 12, 1, new EventHandler(this.glassButton1_Click));
-            SheZhi(this.glassButton2, "glassButton2", "会员管理", 111, 2, new EventHandler(this.glassButton2_Click));
-            SheZhi(this.glassButton3, "glassButton3", "系统设置", 210, 3, new EventHandler(this.glassButton3_Click));
-            SheZhi(this.glassButton4, "glassButton4", "预约提醒", 309, 4, new EventHandler(this.glassButton4_Click));
-            SheZhi(this.glassButton5, "glassButton5", "统计报表", 408, 5, new EventHandler(this.glassButton5_Click));
+            AnNiu.SheZhi(this.glassButton1, "glassButton1", "会员消费", new Point(12, 9), 1, new EventHandler(this.glassButton1_Click));
+            AnNiu.SheZhi(this.glassButton2, "glassButton2", "会员管理", new Point(111, 9), 2, new EventHandler(this.glassButton2_Click));
+            AnNiu.SheZhi(this.glassButton3, "glassButton3", "系统设置", new Point(210, 9), 3, new EventHandler(this.glassButton3_Click));
+            AnNiu.SheZhi(this.glassButton4, "glassButton4", "预约提醒", new Point(309, 9), 4, new EventHandler(this.glassButton4_Click));
+            AnNiu.SheZhi(this.glassButton5, "glassButton5", "统计报表", new Point(408, 9), 5, new EventHandler(this.glassButton5_Click));
             // 
             // panel2
             // 
