@@ -28,9 +28,24 @@ namespace Tests
                     seen.Add(f);
                     FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     texts.Add(msg != null ? (string)msg.GetValue(f) : f.Text);
-                    if (msg == null && onDialog != null) onDialog(f);
-                    f.DialogResult = texts.Count <= answers.Length ? answers[texts.Count - 1] : DialogResult.OK;
-                    if (msg == null) f.Close();
+                    DialogResult answer = texts.Count <= answers.Length ? answers[texts.Count - 1] : DialogResult.OK;
+                    if (msg != null)
+                    {
+                        f.DialogResult = answer;
+                        continue;
+                    }
+                    // A dialog is filled from its own message loop, so that a MessageBox it opens
+                    // meets this timer again.
+                    Form dialog = f;
+                    dialog.BeginInvoke((MethodInvoker)delegate
+                    {
+                        if (onDialog != null) onDialog(dialog);
+                        if (!dialog.IsDisposed && dialog.Visible)
+                        {
+                            dialog.DialogResult = answer;
+                            dialog.Close();
+                        }
+                    });
                 }
             };
             timer.Start();

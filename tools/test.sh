@@ -12,7 +12,7 @@ up_display
 OUT=tests/bin/Debug/net48
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* "$OUT/"
 set +e
-mono "$OUT/xunit.console.exe" "$OUT/tests.dll" -noshadow -parallel none -xml "$OUT/results.xml" "$@"
+timeout 1800 mono "$OUT/xunit.console.exe" "$OUT/tests.dll" -noshadow -parallel none -xml "$OUT/results.xml" "$@"
 rc=$?
 set -e
 python3 - "$OUT/results.xml" <<'PY'
