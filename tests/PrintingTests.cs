@@ -12,12 +12,12 @@ namespace Tests
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
 
         /// <summary>Runs print and returns the text of the PDF that the printer PDF writes for it, or null.</summary>
-        public static string Printed(Action print)
+        public static string Printed(Action print, int tenths = 100)
         {
             Directory.CreateDirectory(PdfDir);
             string[] before = Directory.GetFiles(PdfDir);
             print();
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < tenths; i++)
             {
                 string pdf = Directory.GetFiles(PdfDir).Except(before).FirstOrDefault();
                 if (pdf != null)
@@ -41,6 +41,15 @@ namespace Tests
             Assert.Contains("会员入会单", text);
             Assert.Contains("A0001", text);
             Assert.Contains("会员凭证", text);
+        }
+
+        [Fact]
+        public void NothingPrintsWhenSwitchedOffAndABadPrinterIsReported()
+        {
+            using (new Settings("SetPrint.ini").Set("SET", "ShiF", "false"))
+                Assert.Null(Printed(() => mrmf.PringClass.dayingdb("添加会员一", " where 序号='1'"), 30));
+            using (new Settings("SetPrint.ini").Set("SET", "PrintJ", "没有这台打印机"))
+                Assert.Equal(new[] { "指定的打印机无效！" }, Ui.Run(() => mrmf.PringClass.dayingdb("添加会员一", " where 序号='1'")));
         }
     }
 }

@@ -104,7 +104,8 @@ namespace mrmf
                         mreport.Prepare();
 
                         PrinterSettings settings = new PrinterSettings();
-                        settings.PrinterName = DYini.IniReadValue("SET", "PrintJ");
+                        // Mono 对未安装的打印机名抛出 NullReferenceException，IsValid 照样为 false
+                        try { settings.PrinterName = DYini.IniReadValue("SET", "PrintJ"); } catch (NullReferenceException) { }
                         if (settings.IsValid)
                         {
                             try
