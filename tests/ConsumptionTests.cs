@@ -163,15 +163,14 @@ namespace Tests
         {
             string kh = NewMember(1, 0, 0, 100);
             Control v = Open(kh);
-            Ui.Run(() => Click(v, "glassButton5"), f =>
+            Assert.Equal(new[] { "选择兑换商品", "是否确定兑换以上商品？", "兑换成功！" }, Ui.Run(() => Click(v, "glassButton5"), f =>
             {
                 C<TextBox>(f, "textBox1").Text = "D003";
                 C<DataGridView>(f, "dataGridViewX1").Rows[0].Selected = true;
                 C<TextBox>(f, "textBox2").Text = "2";
                 Click(f, "glassButton1");
-                // The outer timer is busy here, so a second one answers the confirmation (it sees this window too).
-                Assert.Equal(new[] { f.Text, "是否确定兑换以上商品？", "兑换成功！" }, Ui.Run(() => Click(f, "glassButton3"), DialogResult.OK, DialogResult.Yes));
-            });
+                Click(f, "glassButton3");
+            }, DialogResult.OK, DialogResult.Yes));
             Assert.Equal(60, M("会员积分", kh));
             Assert.Equal("会员积分：60", C<Label>(v, "label7").Text);
             v.FindForm().Close();

@@ -19,6 +19,7 @@ namespace Tests
         public static List<string> Run(Action action, Action<Form> onDialog, params DialogResult[] answers)
         {
             List<string> texts = new List<string>();
+            Exception failure = null;
             HashSet<Form> seen = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
@@ -39,7 +40,8 @@ namespace Tests
                     Form dialog = f;
                     dialog.BeginInvoke((MethodInvoker)delegate
                     {
-                        if (onDialog != null) onDialog(dialog);
+                        try { if (onDialog != null) onDialog(dialog); }
+                        catch (Exception e) { failure = e; }
                         if (!dialog.IsDisposed && dialog.Visible)
                         {
                             dialog.DialogResult = answer;
@@ -51,6 +53,7 @@ namespace Tests
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) throw failure;
             return texts;
         }
 

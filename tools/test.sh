@@ -11,8 +11,9 @@ up_db reset
 up_display
 OUT=tests/bin/Debug/net48
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* "$OUT/"
+rm -f "$OUT/results.xml"
 set +e
-timeout 1800 mono "$OUT/xunit.console.exe" "$OUT/tests.dll" -noshadow -parallel none -xml "$OUT/results.xml" "$@"
+timeout 1800 mono "$OUT/xunit.console.exe" "$OUT/tests.dll" -noshadow -noappdomain -parallel none -xml "$OUT/results.xml" "$@"
 rc=$?
 set -e
 python3 - "$OUT/results.xml" <<'PY'
