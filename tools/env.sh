@@ -1,6 +1,7 @@
 # Sourced by test.sh and start.sh: brings up what the program needs on this machine.
 # - the PDF printer: CUPS with cups-pdf, a printer named PDF (jobs land as PDF files in ~/PDF);
 # - a private PostgreSQL cluster in .data/ (port $PGPORT, default 54329) with the schema and seed of 003_mrmf/db;
+#   UNION sorts rather than hashes, as SQL Server does, so 全部优惠 (序号 0) leads the discount list;
 # - the SQL Server stand-in (stubs/SqlServer, port 14330) that hands the program's SQL to it.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 PGBIN=/usr/lib/postgresql/15/bin
@@ -23,7 +24,7 @@ up_db() { # up_db [reset]
   [ -d "$DATA/pg" ] || runuser -u postgres -- $PGBIN/initdb -D "$DATA/pg" -E UTF8 --no-locale -A trust -U postgres >/dev/null
   if ! runuser -u postgres -- $PGBIN/pg_ctl -D "$DATA/pg" status >/dev/null; then
     runuser -u postgres -- $PGBIN/pg_ctl -D "$DATA/pg" -l "$DATA/pg.log" -w start \
-      -o "-p $PGPORT -k $DATA -c listen_addresses=127.0.0.1 -c DateStyle=ISO,MDY" >/dev/null
+      -o "-p $PGPORT -k $DATA -c listen_addresses=127.0.0.1 -c DateStyle=ISO,MDY -c enable_hashagg=off" >/dev/null
   fi
   PSQL="psql -h 127.0.0.1 -p $PGPORT -U postgres -q -v ON_ERROR_STOP=1"
   if [ "$1" = reset ]; then $PSQL -d postgres -c "drop database if exists mrmf with (force)"; fi

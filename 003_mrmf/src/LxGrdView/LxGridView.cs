@@ -173,6 +173,7 @@ namespace LxGrdView
                 hj.Columns.Add(t);
             }
             if (hj.Columns.Count > 0) hj.Rows.Add(HeJi());
+            hj.ClearSelection();
         }
 
         private void xg_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
