@@ -12,14 +12,12 @@ up_display
 OUT=tests/bin/Debug/net48
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* "$OUT/"
 rm -f "$OUT/results.xml"
-set +e
-timeout 1800 mono "$OUT/xunit.console.exe" "$OUT/tests.dll" -noshadow -noappdomain -parallel none -xml "$OUT/results.xml" "$@"
-rc=$?
-set -e
+# The results file decides: Mono may still fail while finalizing WinForms objects at exit.
+timeout 1800 mono "$OUT/xunit.console.exe" "$OUT/tests.dll" -noshadow -noappdomain -parallel none -xml "$OUT/results.xml" "$@" || true
 python3 - "$OUT/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as E
 a = E.parse(sys.argv[1]).getroot().find('assembly')
 total, failed = int(a.get('total')), int(a.get('failed')) + int(a.get('errors', 0))
 print('%d passed, %d failed' % (total - failed - int(a.get('skipped')), failed))
+sys.exit(1 if failed or not total else 0)
 PY
-exit $rc
