@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DataAccess;
-using mrmf;
 
 namespace Tests
 {
@@ -35,10 +34,8 @@ namespace Tests
         /// <summary>Changes SGJXCPOS.ini, or the named ini file beside the program.</summary>
         public Settings(string file = "SGJXCPOS.ini")
         {
-            ini.INIClass(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(inipathOfProgram), file));
+            ini.INIClass(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), file));
         }
-
-        private static readonly string inipathOfProgram = new INIClass().inipath;
 
         /// <summary>Sets section/key pairs: Set("JenFenXinxi", "putongJifen", "true", ...).</summary>
         public Settings Set(string section, params string[] keyValues)

@@ -14,7 +14,7 @@ namespace Tests
             return (T)root.Controls.Find(name, true)[0];
         }
 
-        public static void Click(Control root, string name)
+        internal static void Click(Control root, string name)
         {
             Find<Button>(root, name).PerformClick();
             Application.DoEvents();
