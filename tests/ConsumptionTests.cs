@@ -162,16 +162,31 @@ namespace Tests
         public void RedemptionLowersThePointsAndShowsTheMemberAgain()
         {
             string kh = NewMember(1, 0, 0, 100);
+            double stock = Db.Number("select 库存数量 from dhspin where 序号=3");
             Control v = Open(kh);
-            Assert.Equal(new[] { "选择兑换商品", "是否确定兑换以上商品？", "兑换成功！" }, Ui.Run(() => Click(v, "glassButton5"), f =>
+            string chosen = null;
+            Assert.Equal(new[] { "选择兑换商品", "兑换数量必须为正整数！", "积分不足不能兑换当前商品！", "是否确定兑换以上商品？", "兑换成功！" }, Ui.Run(() => Click(v, "glassButton5"), f =>
             {
                 C<TextBox>(f, "textBox1").Text = "D003";
                 C<DataGridView>(f, "dataGridViewX1").Rows[0].Selected = true;
+                C<TextBox>(f, "textBox2").Text = "1.5";
+                Click(f, "glassButton1");
+                C<TextBox>(f, "textBox2").Text = "6";
+                Click(f, "glassButton1");
                 C<TextBox>(f, "textBox2").Text = "2";
                 Click(f, "glassButton1");
+                Click(f, "glassButton1");
+                DataGridView list = C<DataGridView>(f, "dataGridViewX2");
+                chosen = list.Rows.Count.ToString();
+                list.Rows[1].Selected = true;
+                Click(f, "glassButton2");
+                chosen += "|" + list.Rows.Count;
                 Click(f, "glassButton3");
-            }, DialogResult.OK, DialogResult.Yes));
+            }, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.Yes));
+            Assert.Equal("2|1", chosen);
             Assert.Equal(60, M("会员积分", kh));
+            Assert.Equal(stock - 2, Db.Number("select 库存数量 from dhspin where 序号=3"));
+            Assert.Equal("2|40|60", Db.Value("select 兑换数量 || '|' || 兑换分数 || '|' || 剩余积分 from 兑换商品记录 where 会员=(select 序号::text from member where 会员卡号='" + kh + "')"));
             Assert.Equal("会员积分：60", C<Label>(v, "label7").Text);
             v.FindForm().Close();
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using mrmf.HuYuanGli;
 using Xunit;
@@ -41,41 +39,37 @@ namespace Tests
             return Ui.Run(() => C<Button>(f, "glassButton2").PerformClick());
         }
 
-        private static int Pdfs()
-        {
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            return Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
-        }
-
         [Fact]
         public void MemberListAddsWithIntroducerAndEdits()
         {
             string kh = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
             double points = Db.Number("select 会员积分 from member where 序号='1'");
-            int pdfs = Pdfs();
             Form host = Ui.Show(new MemberManagementForm());
             Control h = C<hyset>(host, "hyset");
             DataGridView g = C<DataGridView>(h, "dataGridView1");
             Assert.Contains(g.Rows.Cast<DataGridViewRow>(), r => r.Cells["会员卡号"].Value.ToString() == "A0001");
             List<string> saved = null;
+            string receipt;
             using (new Settings().Set("JenFenXinxi", "jieshaoerbool", "true", "jieshaoer", "5"))
             using (new Settings("SetPrint.ini").Set("SET", "ShiF", "true"))
             {
-                Ui.Run(() => C<Button>(h, "glassButton5").PerformClick(), f =>
+                receipt = PrintingTests.Printed(() => Ui.Run(() => C<Button>(h, "glassButton5").PerformClick(), f =>
                 {
                     C<TextBox>(f, "textBox1").Text = kh;
                     C<TextBox>(f, "textBox2").Text = "新会员";
                     C<ComboBox>(f, "comboBox4").SelectedValue = "1";
                     C<TextBox>(f, "numberTextBox1").Text = "100";
                     saved = Save(f);
-                });
+                }));
             }
             Assert.Empty(saved);
+            Assert.False(g.Columns["序号"].Visible);
             Assert.Equal("1", Of(kh, "介绍人"));
             Assert.Equal("100", Of(kh, "卡内余额"));
             Assert.Equal(points + 5, Db.Number("select 会员积分 from member where 序号='1'"));
-            for (int i = 0; i < 100 && Pdfs() == pdfs; i++) Thread.Sleep(100);
-            Assert.True(Pdfs() > pdfs);
+            Assert.Contains("会员入会单", receipt);
+            Assert.Contains(kh, receipt);
+            Assert.Contains("会员凭证", receipt);
             Pick(g, kh);
             Ui.Run(() => C<Button>(h, "glassButton2").PerformClick(), f =>
             {

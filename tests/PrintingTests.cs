@@ -11,8 +11,11 @@ namespace Tests
     {
         private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
 
-        /// <summary>Runs print and returns the text of the PDF that the printer PDF writes for it, or null.</summary>
-        public static string Printed(Action print, int tenths = 100)
+        /// <summary>
+        /// Runs print and returns the text of the PDF that the printer PDF writes for it, or null;
+        /// how holds further pdftotext options (-bbox gives each word with its place).
+        /// </summary>
+        public static string Printed(Action print, int tenths = 100, string how = "")
         {
             Directory.CreateDirectory(PdfDir);
             string[] before = Directory.GetFiles(PdfDir);
@@ -23,7 +26,7 @@ namespace Tests
                 if (pdf != null)
                 {
                     Thread.Sleep(500);
-                    Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    Process p = Process.Start(new ProcessStartInfo("pdftotext", how + " \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                     string text = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
                     return text;
@@ -31,16 +34,6 @@ namespace Tests
                 Thread.Sleep(100);
             }
             return null;
-        }
-
-        [Fact]
-        public void ReceiptPrintsTheMemberUnderItsTitles()
-        {
-            string text = Printed(() => mrmf.PringClass.dayingdb("添加会员一", " where 序号='1'"));
-            Assert.NotNull(text);
-            Assert.Contains("会员入会单", text);
-            Assert.Contains("A0001", text);
-            Assert.Contains("会员凭证", text);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -33,6 +34,7 @@ namespace Tests
         {
             EmployeeSettings es = new EmployeeSettings();
             Form host = Ui.Show(es);
+            Assert.False(Find<DataGridView>(es, "dataGridView1").Columns["序号"].Visible);
             Assert.Equal(new[] { "员工信息" }, Ui.Run(() => Click(es, "glassButton5"), f =>
             {
                 Find<TextBox>(f, "textBox1").Text = "测试员工";
@@ -49,10 +51,19 @@ namespace Tests
                 Click(f, "glassButton1");
             });
             Assert.Equal("测试员工", shown);
+            Select(es, "dataGridView1", "员工姓名", "张丽");
+            Assert.Equal(new[] { "该员工有过工作记录不能删除！" }, Ui.Run(() => Click(es, "glassButton1")));
             Assert.NotNull(Select(es, "dataGridView1", "员工姓名", "测试员工二"));
             Assert.Equal(new[] { "确定要删除用户吗？", "成功删除用户！" }, Ui.Run(() => Click(es, "glassButton1"), DialogResult.Yes));
             Assert.Equal("0", Db.Value("select count(*) from yuangong where 员工姓名 like '测试员工%'"));
+            Assert.False(Find<DataGridView>(es, "dataGridView1").Columns["序号"].Visible);
             host.Close();
+            using (new Settings().Set("XTXX", "zh", "guest"))
+            {
+                host = Ui.Show(new EmployeeSettings());
+                Assert.False(Find<Button>(host, "glassButton5").Visible || Find<Button>(host, "glassButton2").Visible || Find<Button>(host, "glassButton1").Visible);
+                host.Close();
+            }
         }
 
         [Fact]
@@ -85,17 +96,35 @@ namespace Tests
             ComboBox kind = Find<ComboBox>(sp, "comboBox1");
             kind.SelectedValue = 2;
             Select(sp, "dataGridView1", "商品名称", "测试商品");
-            string opened = null;
-            Ui.Run(() => Click(sp, "glassButton4"), f =>
+            string opened = null, price = null, discount = null;
+            List<string> shown = Ui.Run(() => Click(sp, "glassButton4"), f =>
             {
                 mrmf.SPSZMK.DxZKouSet dx = (mrmf.SPSZMK.DxZKouSet)f;
                 opened = string.Join(",", dx.Spid, dx.unitPrice, dx.ClassID, dx.KaJIbie);
                 Find<CheckBox>(f, "checkBox1").Checked = true;
-                Find<TextBox>(f, "numberTextBox1").Text = "0.5";
+                TextBox zk = Find<TextBox>(f, "numberTextBox1"), sj = Find<TextBox>(f, "numberTextBox2");
+                zk.Text = "2";
+                zk.Text = "0.5";
+                price = sj.Text;
+                sj.Text = "100";
+                Click(f, "glassButton2");
+                sj.Focus();
+                sj.Text = "60";
+                discount = zk.Text;
                 Click(f, "glassButton2");
             });
             Assert.Equal(xh + ",80,2," + kind.Text, opened);
-            Assert.Equal(40.0, Convert.ToDouble(Select(sp, "dataGridView1", "商品名称", "测试商品").Cells["单项售价"].Value));
+            Assert.Equal(new[] { "单项折扣", "单项折扣不能大于【1】！", "单项售价不能大于【预售单价】！" }, shown);
+            Assert.Equal("40|0.75", price + "|" + discount);
+            Assert.Equal(60.0, Convert.ToDouble(Select(sp, "dataGridView1", "商品名称", "测试商品").Cells["单项售价"].Value));
+            Ui.Run(() => Click(sp, "glassButton4"), f =>
+            {
+                opened = Find<CheckBox>(f, "checkBox1").Checked + "|" + Find<TextBox>(f, "numberTextBox2").Text;
+                Click(f, "glassButton2");
+            });
+            Assert.Equal("True|60", opened);
+            Assert.Equal("1|0.75|60", Db.Value("select count(*) || '|' || max(zhekou) || '|' || max(zhehoudanjia) from 单项折扣 where classid=2 and spid=" + xh));
+            Select(sp, "dataGridView1", "商品名称", "测试商品");
             Click(sp, "glassButton3");
             Assert.Equal("0", Db.Value("select count(*) from shangpin where 序号=" + xh));
             Db.Run("delete from 单项折扣 where spid=" + xh);

@@ -146,12 +146,11 @@ sealed class TdsSession(TcpClient client, string pgConn)
     void Rpc(byte[] d, TokenWriter w)
     {
         var r = new TdsReader(d, AllHeaders(d));
-        string name;
         var ps = new List<NpgsqlParameter>();
         try
         {
             int len = r.U16();
-            name = len == 0xFFFF ? (r.U16() == 10 ? "sp_executesql" : "unknown procedure id") : r.Str(len);
+            if (len == 0xFFFF) r.U16(); else r.Str(len); // the procedure: the program calls only sp_executesql
             r.U16(); // option flags
             while (r.More && r.Peek != 0xFF) // 0xFF would start a further RPC of a batch: not used by the program
             {
@@ -168,13 +167,7 @@ sealed class TdsSession(TcpClient client, string pgConn)
             w.Done(DoneError, 0, 0);
             return;
         }
-        if (name.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase))
-            Execute((string)ps[0].Value!, ps.Skip(2).ToList(), w);
-        else
-        {
-            string function = Regex.Replace(name, @"^(dbo|\[dbo\])\.", "", RegexOptions.IgnoreCase);
-            Execute($"select * from {function}({string.Join(", ", ps.Select(p => "@" + p.ParameterName))})", ps, w);
-        }
+        Execute((string)ps[0].Value!, ps.Skip(2).ToList(), w);
     }
 
     // Reads TYPE_INFO and the value of one RPC parameter, as Mono's SqlClient sends them.

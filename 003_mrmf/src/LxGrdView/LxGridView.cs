@@ -199,28 +199,43 @@ namespace LxGrdView
                 hang.Add(lie.ConvertAll(c => Convert.ToString(r.Cells[c.Index].FormattedValue)).ToArray());
             string[] he = HeJi();
             hang.Add(lie.ConvertAll(c => he[c.Index]).ToArray());
+            string[] tou = lie.ConvertAll(c => c.HeaderText).ToArray();
             int next = 0;
             PrintDocument pd = new PrintDocument();
             pd.PrintPage += delegate (object sender, PrintPageEventArgs e)
             {
+                // 按点绘制（页边距 1/100 英寸 × 0.72）：Mono 把 DrawString 的坐标当作点，文字和线才能对齐
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                RectangleF ym = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
                 using (Font font = new Font("宋体", 8F))
                 using (Font bt = new Font("宋体", 12F, FontStyle.Bold))
                 using (StringFormat sf = new StringFormat(StringFormatFlags.NoClip)) // Mono 打印时按格裁剪会丢掉文字
                 {
-                    float y = e.MarginBounds.Top;
-                    e.Graphics.DrawString(Setkey, bt, Brushes.Black, e.MarginBounds.Left, y);
+                    float y = ym.Top;
+                    e.Graphics.DrawString(Setkey, bt, Brushes.Black, ym.Left, y);
                     y += bt.GetHeight(e.Graphics) * 2;
                     float h = font.GetHeight(e.Graphics) + 2;
-                    float w = lie.Count == 0 ? 0 : e.MarginBounds.Width / (float)lie.Count;
-                    for (int i = 0; i < lie.Count; i++)
-                        e.Graphics.DrawString(lie[i].HeaderText, font, Brushes.Black, new RectangleF(e.MarginBounds.Left + i * w, y, w, h), sf);
-                    y += h;
-                    e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left, y, e.MarginBounds.Right, y);
-                    while (next < hang.Count && y + h <= e.MarginBounds.Bottom)
+                    float w = lie.Count == 0 ? 0 : ym.Width / lie.Count;
+                    // 一行的高度：该行各格按列宽折行后最高的一格
+                    Func<string[], float> gao = delegate (string[] ge)
                     {
+                        float g = h;
+                        foreach (string t in ge)
+                            g = Math.Max(g, e.Graphics.MeasureString(t, font, new SizeF(w, ym.Height), sf).Height + 2);
+                        return g;
+                    };
+                    Action<string[]> hua = delegate (string[] ge)
+                    {
+                        float g = gao(ge);
                         for (int i = 0; i < lie.Count; i++)
-                            e.Graphics.DrawString(hang[next][i], font, Brushes.Black, new RectangleF(e.MarginBounds.Left + i * w, y, w, h), sf);
-                        y += h;
+                            e.Graphics.DrawString(ge[i], font, Brushes.Black, new RectangleF(ym.Left + i * w, y, w, g), sf);
+                        y += g;
+                    };
+                    hua(tou);
+                    e.Graphics.DrawLine(Pens.Black, ym.Left, y, ym.Right, y);
+                    while (next < hang.Count && y + gao(hang[next]) <= ym.Bottom)
+                    {
+                        hua(hang[next]);
                         next++;
                     }
                     e.HasMorePages = next < hang.Count;

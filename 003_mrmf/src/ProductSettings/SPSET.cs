@@ -164,7 +164,7 @@ namespace ProductSettings
         /// <summary>商品列表，带所选优惠方式已存并启用的单项折扣。</summary>
         private void shuaxin()
         {
-            dataGridView1.DataSource = DB.GetDataSet("select s.序号,s.商品名称,s.单价,d.zhekou as 单项折扣,d.zhehoudanjia as 单项售价 from shangpin s left join 单项折扣 d on d.spid=s.序号 and d.classid=@lb and d.biaoshi order by s.序号",
+            dataGridView1.DataSource = DB.GetDataSet("select s.序号,s.商品名称,s.单价,d.zhekou as 单项折扣,d.zhehoudanjia as 单项售价 from shangpin s left join 单项折扣 d on d.spid=s.序号 and d.classid=@lb and d.biaoshi='True' order by s.序号",
                 new SqlParameter("@lb", comboBox1.SelectedValue == null ? "0" : comboBox1.SelectedValue.ToString())).Tables[0];
             dataGridView1.Columns["序号"].Visible = false;
         }

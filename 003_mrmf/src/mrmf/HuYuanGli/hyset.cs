@@ -201,13 +201,13 @@ namespace mrmf.HuYuanGli
         private void hyset_Load(object sender, EventArgs e)
         {
             shuaxin();
-            dataGridView1.Columns["序号"].Visible = false;
         }
 
         private void shuaxin()
         {
             string sql = "select m.序号,m.会员卡号,m.姓名,m.性别,h.会员卡级别,y.会员卡名称,m.会员积分,m.累计消费,m.卡内余额,m.剩余次数,m.加入日期,m.联系地址 from member m left join hyka h on m.会员卡等级=h.编号 left join yhzl y on m.优惠方式=y.序号 order by m.会员卡号";
             dataGridView1.DataSource = DB.GetDataSet(sql).Tables[0];
+            dataGridView1.Columns["序号"].Visible = false;
         }
 
         private string Xuhao()

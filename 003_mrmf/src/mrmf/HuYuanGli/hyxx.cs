@@ -127,11 +127,14 @@ namespace mrmf.HuYuanGli
             }
             if (addvsupdate)
             {
-                string st = "insert into member(会员卡号,姓名,性别,会员卡等级,优惠方式,介绍人,出生日期,证件号码,联系地址,单位职业,电子邮件,其他信息,卡内余额,剩余次数,加入日期) values(@kh,@xm,@xb,@dj,@yh,@js,@sr,@zj,@dz,@zy,@yx,@qt,@ye,@cs,getdate()) returning 序号";
-                string xh = DB.GetDataSet(st, CanShu()).Tables[0].Rows[0][0].ToString();
-                new mrmf.PointCalculator().SetTuJiHy(xh);
-                mrmf.PringClass.dayingdb("添加会员一", " where 序号='" + xh + "'");
-                ty = true;
+                string st = "insert into member(会员卡号,姓名,性别,会员卡等级,优惠方式,介绍人,出生日期,证件号码,联系地址,单位职业,电子邮件,其他信息,卡内余额,剩余次数,加入日期) values(@kh,@xm,@xb,@dj,@yh,@js,@sr,@zj,@dz,@zy,@yx,@qt,@ye,@cs,getdate())";
+                ty = DB.TianJia(st, CanShu());
+                if (ty)
+                {
+                    string xh = DB.GetFanHui("select 序号 from member where 会员卡号=@kh", new SqlParameter("@kh", textBox1.Text.Trim())).ToString();
+                    new mrmf.PointCalculator().SetTuJiHy(xh);
+                    mrmf.PringClass.dayingdb("添加会员一", " where 序号='" + xh + "'");
+                }
             }
             else
             {

@@ -45,7 +45,11 @@ namespace mrmf.SPSZMK
 
         private void numberTextBox2_TextChanged(object sender, EventArgs e)
         {
-           
+            if (this.numberTextBox2.Focused && yanzheng() == true && this.numberTextBox2.Text.ToString().Trim() != "")
+            {
+                double _Dj = Convert.ToDouble(this.label2.Text.ToString().Trim());
+                this.numberTextBox1.Text = Math.Round(Convert.ToDouble(this.numberTextBox2.Text.ToString().Trim()) / _Dj, 2).ToString();
+            }
         }
 
         private void glassButton3_Click(object sender, EventArgs e)
@@ -82,7 +86,7 @@ namespace mrmf.SPSZMK
 
         private void numberTextBox1_TextChanged(object sender, EventArgs e)
         {
-            if (yanzheng() == true)
+            if (!this.numberTextBox2.Focused && yanzheng() == true)
             {
 
                 double _Dj = Convert.ToDouble(this.label2.Text.ToString().Trim());

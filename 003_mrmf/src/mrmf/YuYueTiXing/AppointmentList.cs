@@ -31,7 +31,7 @@ namespace mrmf.YuYueTiXing
 
         private void shuaxin()
         {
-            dataGridView1.DataSource = DB.GetDataSet("select a.编号, a.预约时间, y.员工姓名 as 预约员工, a.详细信息, a.接待状态 from 预约管理 a left join yuangong y on a.预约员工 = y.序号 order by a.接待状态 <> '未接待', a.预约时间").Tables[0];
+            dataGridView1.DataSource = DB.GetDataSet("select a.编号, a.预约时间, y.员工姓名 as 预约员工, a.详细信息, a.接待状态 from 预约管理 a left join yuangong y on a.预约员工 = y.序号 order by case when a.接待状态 = '未接待' then 0 else 1 end, a.预约时间").Tables[0];
             dataGridView1.Columns["编号"].Visible = false;
         }
 
