@@ -91,35 +91,11 @@ namespace TjBb
             // 
             // glassButton1
             // 
-            glassButton1.BackColor = Color.WhiteSmoke;
-            glassButton1.Cursor = Cursors.Hand;
-            glassButton1.ForeColor = Color.Black;
-            glassButton1.GlowColor = Color.DarkOrange;
-            glassButton1.InnerBorderColor = Color.White;
-            glassButton1.Location = new Point(325, 11);
-            glassButton1.Name = "glassButton1";
-            glassButton1.OuterBorderColor = Color.Black;
-            glassButton1.ShineColor = Color.DarkGray;
-            glassButton1.Size = new Size(75, 23);
-            glassButton1.TabIndex = 4;
-            glassButton1.Text = "查询";
-            glassButton1.Click += new EventHandler(glassButton1_Click);
+            mrmf.AnNiu.SheZhi(glassButton1, "glassButton1", "查询", new Point(325, 11), 4, glassButton1_Click, 75);
             // 
             // glassButton2
             // 
-            glassButton2.BackColor = Color.WhiteSmoke;
-            glassButton2.Cursor = Cursors.Hand;
-            glassButton2.ForeColor = Color.Black;
-            glassButton2.GlowColor = Color.DarkOrange;
-            glassButton2.InnerBorderColor = Color.White;
-            glassButton2.Location = new Point(410, 11);
-            glassButton2.Name = "glassButton2";
-            glassButton2.OuterBorderColor = Color.Black;
-            glassButton2.ShineColor = Color.DarkGray;
-            glassButton2.Size = new Size(75, 23);
-            glassButton2.TabIndex = 5;
-            glassButton2.Text = "打印";
-            glassButton2.Click += new EventHandler(glassButton2_Click);
+            mrmf.AnNiu.SheZhi(glassButton2, "glassButton2", "打印", new Point(410, 11), 5, glassButton2_Click, 75);
             // 
             // lxGridView1
             // 

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 namespace mrmf
 {
     /// <summary>
-    /// 设置界面的 GlassButton：与所给界面相同的颜色和样式。
+    /// 设置界面的 GlassButton：与所给界面相同的颜色和样式，宽度默认 87。
     /// </summary>
     public static class AnNiu
     {
-        public static void SheZhi(Glass.GlassButton b, string name, string text, Point location, int tab, EventHandler click)
+        public static void SheZhi(Glass.GlassButton b, string name, string text, Point location, int tab, EventHandler click, int width = 87)
         {
             b.BackColor = Color.WhiteSmoke;
             b.Cursor = Cursors.Hand;
@@ -20,7 +20,7 @@ namespace mrmf
             b.Name = name;
             b.OuterBorderColor = Color.Black;
             b.ShineColor = Color.DarkGray;
-            b.Size = new Size(87, 23);
+            b.Size = new Size(width, 23);
             b.TabIndex = tab;
             b.Text = text;
             b.Click += click;

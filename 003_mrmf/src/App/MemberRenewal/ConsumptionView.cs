@@ -329,19 +329,7 @@ namespace App.MemberRenewal
             // 
             // glassButton1
             // 
-            glassButton1.BackColor = Color.WhiteSmoke;
-            glassButton1.Cursor = Cursors.Hand;
-            glassButton1.ForeColor = Color.Black;
-            glassButton1.GlowColor = Color.DarkOrange;
-            glassButton1.InnerBorderColor = Color.White;
-            glassButton1.Location = new Point(210, 18);
-            glassButton1.Name = "glassButton1";
-            glassButton1.OuterBorderColor = Color.Black;
-            glassButton1.ShineColor = Color.DarkGray;
-            glassButton1.Size = new Size(58, 23);
-            glassButton1.TabIndex = 2;
-            glassButton1.Text = "查询";
-            glassButton1.Click += new EventHandler(glassButton1_Click);
+            mrmf.AnNiu.SheZhi(glassButton1, "glassButton1", "查询", new Point(210, 18), 2, glassButton1_Click, 58);
             // 
             // label2
             // 
@@ -472,35 +460,11 @@ namespace App.MemberRenewal
             // 
             // glassButton2
             // 
-            glassButton2.BackColor = Color.WhiteSmoke;
-            glassButton2.Cursor = Cursors.Hand;
-            glassButton2.ForeColor = Color.Black;
-            glassButton2.GlowColor = Color.DarkOrange;
-            glassButton2.InnerBorderColor = Color.White;
-            glassButton2.Location = new Point(53, 48);
-            glassButton2.Name = "glassButton2";
-            glassButton2.OuterBorderColor = Color.Black;
-            glassButton2.ShineColor = Color.DarkGray;
-            glassButton2.Size = new Size(58, 23);
-            glassButton2.TabIndex = 6;
-            glassButton2.Text = "添加";
-            glassButton2.Click += new EventHandler(glassButton2_Click);
+            mrmf.AnNiu.SheZhi(glassButton2, "glassButton2", "添加", new Point(53, 48), 6, glassButton2_Click, 58);
             // 
             // glassButton3
             // 
-            glassButton3.BackColor = Color.WhiteSmoke;
-            glassButton3.Cursor = Cursors.Hand;
-            glassButton3.ForeColor = Color.Black;
-            glassButton3.GlowColor = Color.DarkOrange;
-            glassButton3.InnerBorderColor = Color.White;
-            glassButton3.Location = new Point(125, 48);
-            glassButton3.Name = "glassButton3";
-            glassButton3.OuterBorderColor = Color.Black;
-            glassButton3.ShineColor = Color.DarkGray;
-            glassButton3.Size = new Size(58, 23);
-            glassButton3.TabIndex = 7;
-            glassButton3.Text = "移除";
-            glassButton3.Click += new EventHandler(glassButton3_Click);
+            mrmf.AnNiu.SheZhi(glassButton3, "glassButton3", "移除", new Point(125, 48), 7, glassButton3_Click, 58);
             // 
             // dataGridViewX1
             // 
@@ -579,35 +543,11 @@ namespace App.MemberRenewal
             // 
             // glassButton4
             // 
-            glassButton4.BackColor = Color.WhiteSmoke;
-            glassButton4.Cursor = Cursors.Hand;
-            glassButton4.ForeColor = Color.Black;
-            glassButton4.GlowColor = Color.DarkOrange;
-            glassButton4.InnerBorderColor = Color.White;
-            glassButton4.Location = new Point(300, 9);
-            glassButton4.Name = "glassButton4";
-            glassButton4.OuterBorderColor = Color.Black;
-            glassButton4.ShineColor = Color.DarkGray;
-            glassButton4.Size = new Size(58, 23);
-            glassButton4.TabIndex = 3;
-            glassButton4.Text = "结算";
-            glassButton4.Click += new EventHandler(glassButton4_Click);
+            mrmf.AnNiu.SheZhi(glassButton4, "glassButton4", "结算", new Point(300, 9), 3, glassButton4_Click, 58);
             // 
             // glassButton5
             // 
-            glassButton5.BackColor = Color.WhiteSmoke;
-            glassButton5.Cursor = Cursors.Hand;
-            glassButton5.ForeColor = Color.Black;
-            glassButton5.GlowColor = Color.DarkOrange;
-            glassButton5.InnerBorderColor = Color.White;
-            glassButton5.Location = new Point(372, 9);
-            glassButton5.Name = "glassButton5";
-            glassButton5.OuterBorderColor = Color.Black;
-            glassButton5.ShineColor = Color.DarkGray;
-            glassButton5.Size = new Size(70, 23);
-            glassButton5.TabIndex = 4;
-            glassButton5.Text = "积分兑换";
-            glassButton5.Click += new EventHandler(glassButton5_Click);
+            mrmf.AnNiu.SheZhi(glassButton5, "glassButton5", "积分兑换", new Point(372, 9), 4, glassButton5_Click, 70);
             // 
             // ConsumptionView
             // 

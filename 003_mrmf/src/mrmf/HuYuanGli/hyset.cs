@@ -85,51 +85,15 @@ namespace mrmf.HuYuanGli
             // 
             // glassButton5
             // 
-            glassButton5.BackColor = Color.WhiteSmoke;
-            glassButton5.Cursor = Cursors.Hand;
-            glassButton5.ForeColor = Color.Black;
-            glassButton5.GlowColor = Color.DarkOrange;
-            glassButton5.InnerBorderColor = Color.White;
-            glassButton5.Location = new Point(10, 6);
-            glassButton5.Name = "glassButton5";
-            glassButton5.OuterBorderColor = Color.Black;
-            glassButton5.ShineColor = Color.DarkGray;
-            glassButton5.Size = new Size(70, 23);
-            glassButton5.TabIndex = 37;
-            glassButton5.Text = "添加";
-            glassButton5.Click += new EventHandler(glassButton5_Click);
+            mrmf.AnNiu.SheZhi(glassButton5, "glassButton5", "添加", new Point(10, 6), 37, glassButton5_Click, 70);
             // 
             // glassButton2
             // 
-            glassButton2.BackColor = Color.WhiteSmoke;
-            glassButton2.Cursor = Cursors.Hand;
-            glassButton2.ForeColor = Color.Black;
-            glassButton2.GlowColor = Color.DarkOrange;
-            glassButton2.InnerBorderColor = Color.White;
-            glassButton2.Location = new Point(90, 6);
-            glassButton2.Name = "glassButton2";
-            glassButton2.OuterBorderColor = Color.Black;
-            glassButton2.ShineColor = Color.DarkGray;
-            glassButton2.Size = new Size(70, 23);
-            glassButton2.TabIndex = 38;
-            glassButton2.Text = "修改";
-            glassButton2.Click += new EventHandler(glassButton2_Click);
+            mrmf.AnNiu.SheZhi(glassButton2, "glassButton2", "修改", new Point(90, 6), 38, glassButton2_Click, 70);
             // 
             // glassButton1
             // 
-            glassButton1.BackColor = Color.WhiteSmoke;
-            glassButton1.Cursor = Cursors.Hand;
-            glassButton1.ForeColor = Color.Black;
-            glassButton1.GlowColor = Color.DarkOrange;
-            glassButton1.InnerBorderColor = Color.White;
-            glassButton1.Location = new Point(170, 6);
-            glassButton1.Name = "glassButton1";
-            glassButton1.OuterBorderColor = Color.Black;
-            glassButton1.ShineColor = Color.DarkGray;
-            glassButton1.Size = new Size(70, 23);
-            glassButton1.TabIndex = 39;
-            glassButton1.Text = "删除";
-            glassButton1.Click += new EventHandler(glassButton1_Click);
+            mrmf.AnNiu.SheZhi(glassButton1, "glassButton1", "删除", new Point(170, 6), 39, glassButton1_Click, 70);
             // 
             // label1
             // 
@@ -152,19 +116,7 @@ namespace mrmf.HuYuanGli
             // 
             // glassButton3
             // 
-            glassButton3.BackColor = Color.WhiteSmoke;
-            glassButton3.Cursor = Cursors.Hand;
-            glassButton3.ForeColor = Color.Black;
-            glassButton3.GlowColor = Color.DarkOrange;
-            glassButton3.InnerBorderColor = Color.White;
-            glassButton3.Location = new Point(425, 6);
-            glassButton3.Name = "glassButton3";
-            glassButton3.OuterBorderColor = Color.Black;
-            glassButton3.ShineColor = Color.DarkGray;
-            glassButton3.Size = new Size(70, 23);
-            glassButton3.TabIndex = 42;
-            glassButton3.Text = "充值";
-            glassButton3.Click += new EventHandler(glassButton3_Click);
+            mrmf.AnNiu.SheZhi(glassButton3, "glassButton3", "充值", new Point(425, 6), 42, glassButton3_Click, 70);
             // 
             // dataGridView1
             // 

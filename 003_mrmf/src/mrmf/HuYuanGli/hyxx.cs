@@ -420,35 +420,11 @@ namespace mrmf.HuYuanGli
             // 
             // glassButton2
             // 
-            glassButton2.BackColor = Color.WhiteSmoke;
-            glassButton2.Cursor = Cursors.Hand;
-            glassButton2.ForeColor = Color.Black;
-            glassButton2.GlowColor = Color.DarkOrange;
-            glassButton2.InnerBorderColor = Color.White;
-            glassButton2.Location = new Point(330, 240);
-            glassButton2.Name = "glassButton2";
-            glassButton2.OuterBorderColor = Color.Black;
-            glassButton2.ShineColor = Color.DarkGray;
-            glassButton2.Size = new Size(52, 23);
-            glassButton2.TabIndex = 30;
-            glassButton2.Text = "保存";
-            glassButton2.Click += new EventHandler(glassButton2_Click);
+            mrmf.AnNiu.SheZhi(glassButton2, "glassButton2", "保存", new Point(330, 240), 30, glassButton2_Click, 52);
             // 
             // glassButton1
             // 
-            glassButton1.BackColor = Color.WhiteSmoke;
-            glassButton1.Cursor = Cursors.Hand;
-            glassButton1.ForeColor = Color.Black;
-            glassButton1.GlowColor = Color.DarkOrange;
-            glassButton1.InnerBorderColor = Color.White;
-            glassButton1.Location = new Point(398, 240);
-            glassButton1.Name = "glassButton1";
-            glassButton1.OuterBorderColor = Color.Black;
-            glassButton1.ShineColor = Color.DarkGray;
-            glassButton1.Size = new Size(52, 23);
-            glassButton1.TabIndex = 31;
-            glassButton1.Text = "退出";
-            glassButton1.Click += new EventHandler(glassButton1_Click);
+            mrmf.AnNiu.SheZhi(glassButton1, "glassButton1", "退出", new Point(398, 240), 31, glassButton1_Click, 52);
             // 
             // hyxx
             // 
