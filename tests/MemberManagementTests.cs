@@ -42,7 +42,7 @@ namespace Tests
         [Fact]
         public void MemberListAddsWithIntroducerAndEdits()
         {
-            string kh = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string kh = "T" + DateTime.Now.Ticks % 100000000; // digits only: the PDF font joins "ff" or "fi" into one glyph
             double points = Db.Number("select 会员积分 from member where 序号='1'");
             Form host = Ui.Show(new MemberManagementForm());
             Control h = C<hyset>(host, "hyset");
