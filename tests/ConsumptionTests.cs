@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using mrmf;
 using Xunit;
@@ -122,20 +121,17 @@ namespace Tests
         public void BillByCountLowersTheCountsAndPrintsTheReceipt()
         {
             string kh = NewMember(1, 100, 1, 0);
-            string dir = "/root/PDF";
-            int files = Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
+            string receipt;
             using (new Settings("SetPrint.ini").Set("SET", "ShiF", "true", "PrintJ", "PDF"))
             {
                 Control v = Open(kh);
                 Add(v, 1, 1);
-                Assert.Equal("结算成功！", Settle(v, "计次"));
+                receipt = PrintingTests.Printed(() => Assert.Equal("结算成功！", Settle(v, "计次")));
                 v.FindForm().Close();
             }
             Assert.Equal(0, M("剩余次数", kh));
             Assert.Equal(100, M("卡内余额", kh));
-            for (int i = 0; i < 100 && !(Directory.Exists(dir) && Directory.GetFiles(dir).Length > files); i++)
-                System.Threading.Thread.Sleep(200);
-            Assert.True(Directory.GetFiles(dir).Length > files);
+            Assert.NotNull(receipt);
         }
 
         [Fact]

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using LxGrdView;
 using Xunit;
@@ -93,12 +91,7 @@ namespace Tests
         [Fact]
         public void PrintGivesPdf()
         {
-            string dir = "/root/PDF";
-            Func<int> count = () => Directory.Exists(dir) ? Directory.GetFiles(dir).Length : 0;
-            int n = count();
-            Report("glassButton7", f => ((Button)f.Controls["glassButton2"]).PerformClick());
-            for (int i = 0; i < 100 && count() == n; i++) Thread.Sleep(100);
-            Assert.True(count() > n);
+            Assert.NotNull(PrintingTests.Printed(() => Report("glassButton7", f => ((Button)f.Controls["glassButton2"]).PerformClick())));
         }
     }
 }
