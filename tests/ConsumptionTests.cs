@@ -163,6 +163,9 @@ namespace Tests
             string chosen = null;
             Assert.Equal(new[] { "选择兑换商品", "兑换数量必须为正整数！", "积分不足不能兑换当前商品！", "是否确定兑换以上商品？", "兑换成功！" }, Ui.Run(() => Click(v, "glassButton5"), f =>
             {
+                C<TextBox>(f, "textBox2").Text = "1";
+                C<TextBox>(f, "textBox1").Text = "无此商品";
+                Click(f, "glassButton1");
                 C<TextBox>(f, "textBox1").Text = "D003";
                 C<DataGridView>(f, "dataGridViewX1").Rows[0].Selected = true;
                 C<TextBox>(f, "textBox2").Text = "1.5";

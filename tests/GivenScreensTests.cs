@@ -38,12 +38,13 @@ namespace Tests
                 SplitContainer split = Find<SplitContainer>(host, "splitContainer1");
                 Assert.False(split.Panel1.Controls["glassButton1"].Visible || split.Panel1.Controls["glassButton5"].Visible);
                 Assert.True(split.Panel1.Controls["glassButton2"].Visible);
-                Assert.IsType<mrmf.EmployeeSettings>(split.Panel2.Controls[0]);
+                Assert.Empty(split.Panel2.Controls);
                 host.Close();
             }
             Form admin = Ui.Show(new SettingsHost());
             SplitContainer all = Find<SplitContainer>(admin, "splitContainer1");
             Assert.True(all.Panel1.Controls["glassButton1"].Visible && all.Panel1.Controls["glassButton5"].Visible);
+            Assert.IsType<mrmf.EmployeeSettings>(all.Panel2.Controls[0]);
             admin.Close();
         }
 

@@ -35,6 +35,7 @@ namespace mrmf
 
         private void XianShi(Control user)
         {
+            if (panel2.Controls.Count > 0) panel2.Controls[0].Dispose();
             panel2.Controls.Clear();
             user.Dock = DockStyle.Fill;
             panel2.Controls.Add(user);
@@ -64,6 +65,7 @@ namespace mrmf
         {
             TjBb.Form1 f1 = new TjBb.Form1();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         private void InitializeComponent()

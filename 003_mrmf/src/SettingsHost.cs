@@ -22,6 +22,7 @@ public partial class SettingsHost : UserControl
         if (!bool.Parse(DB.GetDataSet("select tf from 权限表 where caozuoyuan='" + xx.IniReadValue("XtXX", "zh").Replace("'", "''") + "' and moban='员工设置'").Tables[0].Rows[0][0].ToString().Trim()))
         {
             glassButton5.Visible = false;
+            return;
         }
 
 
@@ -33,6 +34,7 @@ public partial class SettingsHost : UserControl
 
     private void glassButton1_Click(object sender, EventArgs e)
     {
+        if (splitContainer1.Panel2.Controls.Count > 0) splitContainer1.Panel2.Controls[0].Dispose();
         splitContainer1.Panel2.Controls.Clear();
         mrmf.MemBerSet.mbset user = new mrmf.MemBerSet.mbset();
         user.Dock = DockStyle.Fill;
@@ -41,6 +43,7 @@ public partial class SettingsHost : UserControl
 
     private void glassButton2_Click(object sender, EventArgs e)
     {
+        if (splitContainer1.Panel2.Controls.Count > 0) splitContainer1.Panel2.Controls[0].Dispose();
         splitContainer1.Panel2.Controls.Clear();
         ProductSettings.SPSET user = new ProductSettings.SPSET();
         user.Dock = DockStyle.Fill;
@@ -49,6 +52,7 @@ public partial class SettingsHost : UserControl
 
     private void glassButton3_Click(object sender, EventArgs e)
     {
+        if (splitContainer1.Panel2.Controls.Count > 0) splitContainer1.Panel2.Controls[0].Dispose();
         splitContainer1.Panel2.Controls.Clear();
         PointsSettingsPanel user = new PointsSettingsPanel();
         user.Dock = DockStyle.Fill;
@@ -57,6 +61,7 @@ public partial class SettingsHost : UserControl
 
     private void glassButton4_Click(object sender, EventArgs e)
     {
+        if (splitContainer1.Panel2.Controls.Count > 0) splitContainer1.Panel2.Controls[0].Dispose();
         splitContainer1.Panel2.Controls.Clear();
         OtherSettingsPanel user = new OtherSettingsPanel();
         user.Dock = DockStyle.Fill;
@@ -65,6 +70,7 @@ public partial class SettingsHost : UserControl
 
     private void glassButton5_Click(object sender, EventArgs e)
     {
+        if (splitContainer1.Panel2.Controls.Count > 0) splitContainer1.Panel2.Controls[0].Dispose();
         splitContainer1.Panel2.Controls.Clear();
         EmployeeSettings user = new EmployeeSettings();
         user.Dock = DockStyle.Fill;

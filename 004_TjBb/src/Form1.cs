@@ -31,44 +31,52 @@ namespace TjBb
         {
             yuangongticheng f1 = new yuangongticheng();
             f1.ShowDialog();
+            f1.Dispose();
         }
         private void btnDHSP_Click(object sender, EventArgs e)
         {
             DuiHuanShangPinTJ f1 = new DuiHuanShangPinTJ();
             f1.ShowDialog();
+            f1.Dispose();
          }
 
         private void button4_Click_1(object sender, EventArgs e)
         {
             kucunshangpin f1 = new kucunshangpin();
             f1.ShowDialog();
+            f1.Dispose();
         }
         private void button3_Click_1(object sender, EventArgs e)
         {
             huiyuanchongzhi f1 = new huiyuanchongzhi();
             f1.ShowDialog();
+            f1.Dispose();
         }
         private void button1_Click_1(object sender, EventArgs e)
         {
             MemberConsumptionReport yf1 = new MemberConsumptionReport();
             yf1.ShowDialog();
+            yf1.Dispose();
         }
         private void button5_Click_1(object sender, EventArgs e)
         {
             ProductConsumptionReport f1 = new ProductConsumptionReport();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         private void button2_Click_1(object sender, EventArgs e)
         {
             MemberStatusForm f1 = new MemberStatusForm();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         private void buttonX6_Click(object sender, EventArgs e)
         {
             ZongHeTongJi f1 = new ZongHeTongJi();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         /// <summary>

@@ -36,48 +36,56 @@ namespace TjBb
             // blocks until the report closes.
             MemberConsumptionReport ty = new MemberConsumptionReport();
             ty.ShowDialog();
+            ty.Dispose();
         }
 
         private void glassButton4_Click(object sender, EventArgs e)
         {
             MemberStatusForm hyqk = new MemberStatusForm();
             hyqk.ShowDialog();
+            hyqk.Dispose();
         }
 
         private void glassButton2_Click(object sender, EventArgs e)
         {
             huiyuanchongzhi hycz = new huiyuanchongzhi();
             hycz.ShowDialog();
+            hycz.Dispose();
         }
 
         private void glassButton1_Click(object sender, EventArgs e)
         {
             ProductConsumptionReport sptj = new ProductConsumptionReport();
             sptj.ShowDialog();
+            sptj.Dispose();
         }
 
         private void glassButton6_Click(object sender, EventArgs e)
         {
             kucunshangpin kcsp = new kucunshangpin();
             kcsp.ShowDialog();
+            kcsp.Dispose();
         }
 
         private void glassButton5_Click(object sender, EventArgs e)
         {
             yuangongticheng ygtc = new yuangongticheng();
             ygtc.ShowDialog();
+            ygtc.Dispose();
         }
 
         private void glassButton7_Click(object sender, EventArgs e)
         {
             ZongHeTongJi jiansuo = new ZongHeTongJi();
             jiansuo.ShowDialog();
+            jiansuo.Dispose();
         }
 
         private void glassButton8_Click(object sender, EventArgs e)
         {
             DuiHuanShangPinTJ dhsptj = new DuiHuanShangPinTJ();
             dhsptj.ShowDialog();
+            dhsptj.Dispose();
         }
 
         protected override void Dispose(bool disposing)

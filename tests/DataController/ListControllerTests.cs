@@ -73,13 +73,15 @@ namespace Tests.DataController
         }
 
         [Fact]
-        public void AllowDelete_FromBindingListElseFromReadOnly()
+        public void AllowEditAndDelete_FromBindingListElseFromReadOnlyAndFixedSize()
         {
-            BindingList<Person> fixedList = new BindingList<Person> { AllowRemove = false };
-            Assert.False(Bind(fixedList).AllowDelete);
-            Assert.True(Bind(new List<Person>()).AllowDelete);
-            Assert.False(Bind(new ReadOnlyCollection<Person>(new List<Person>())).AllowDelete);
-            Assert.False(Bind(null).AllowDelete);
+            BindingList<Person> fixedList = new BindingList<Person> { AllowRemove = false, AllowEdit = false };
+            Assert.False(Bind(fixedList).AllowDelete || Bind(fixedList).AllowEdit);
+            Assert.True(Bind(new List<Person>()).AllowDelete && Bind(new List<Person>()).AllowEdit);
+            Assert.False(Bind(new ReadOnlyCollection<Person>(new List<Person>())).AllowDelete || Bind(new ReadOnlyCollection<Person>(new List<Person>())).AllowEdit);
+            Assert.False(Bind(new[] { new Person("Ann", 25) }).AllowDelete);
+            Assert.True(Bind(new[] { new Person("Ann", 25) }).AllowEdit);
+            Assert.False(Bind(null).AllowDelete || Bind(null).AllowEdit);
         }
 
         [Fact]

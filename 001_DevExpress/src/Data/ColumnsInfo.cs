@@ -132,7 +132,7 @@ namespace DevExpress.Data {
 		/// </summary>
 		public virtual void RemoveAt(int handle) {
 			string column = (columns[handle] as DataColumnInfo).Name;
-			if(ColumnNames.Contains(column))
+			if(ColumnNames[column] == columns[handle])
 				ColumnNames.Remove(column);
 			columns.RemoveAt(handle);
 			Changed(null);

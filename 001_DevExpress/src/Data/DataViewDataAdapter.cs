@@ -140,13 +140,12 @@ namespace DevExpress.Data {
 			if(oldDataView != dataView) OnDataAdapterSourceChanged();
 		}
 		public override void UpdateRow(int rowHandle) {
-			// GetRow returns a DataRowView, so this cast yields null and no row is accepted here.
-			DataRow dataRow = GetRow(rowHandle) as DataRow;
-			if(dataRow != null) dataRow.AcceptChanges();
+			DataRowView row = GetRow(rowHandle) as DataRowView;
+			if(row != null) row.Row.AcceptChanges();
 		}
 		public override void CancelUpdateRow(int rowHandle) {
-			DataRow dataRow = GetRow(rowHandle) as DataRow;
-			if(dataRow != null) dataRow.RejectChanges();
+			DataRowView row = GetRow(rowHandle) as DataRowView;
+			if(row != null) row.Row.RejectChanges();
 		}
 		void OnDataView_ListChanged(object sender, ListChangedEventArgs e) {
 			OnListChanged(e);

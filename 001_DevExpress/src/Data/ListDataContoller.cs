@@ -23,7 +23,7 @@ namespace DevExpress.Data {
 		}
 		public override bool AllowEdit { 
 			get { 
-				return IsReady && DataAdapter.BindingList != null && DataAdapter.BindingList.AllowEdit; 
+				return IsReady && (DataAdapter.BindingList != null ? DataAdapter.BindingList.AllowEdit : !DataAdapter.List.IsReadOnly); 
 			} 
 		}
 		public override bool AllowDelete { 
@@ -31,8 +31,8 @@ namespace DevExpress.Data {
 				if( !IsReady ) return false;
 				if( DataAdapter.BindingList != null )
 					return DataAdapter.BindingList.AllowRemove;
-				// A plain IList without IBindingList can be deleted from unless it is read-only.
-				return DataAdapter.List != null && !DataAdapter.List.IsReadOnly; 
+				// A plain IList without IBindingList can be deleted from unless it is read-only or fixed-size.
+				return DataAdapter.List != null && !DataAdapter.List.IsReadOnly && !DataAdapter.List.IsFixedSize; 
 			} 
 		}
 		public override bool IsReady { get { return DataAdapter.List != null; } }

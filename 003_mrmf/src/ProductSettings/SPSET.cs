@@ -219,6 +219,7 @@ namespace ProductSettings
             {
                 shuaxin();
             }
+            dx.Dispose();
         }
     }
 }

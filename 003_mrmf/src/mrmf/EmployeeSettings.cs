@@ -198,6 +198,7 @@ namespace mrmf
             {
                 shuaxin();
             }
+            tj.Dispose();
         }
 
         private void glassButton2_Click(object sender, EventArgs e)
@@ -214,6 +215,7 @@ namespace mrmf
                     {
                         shuaxin();
                     }
+                    tj.Dispose();
                 }
                 else
                 {
@@ -244,6 +246,10 @@ namespace mrmf
                             tsstring = "成功删除用户！";
                             s = 1;
 
+                        }
+                        else
+                        {
+                            tsstring = "删除用户失败！";
                         }
                         if (s == 1)
                         {

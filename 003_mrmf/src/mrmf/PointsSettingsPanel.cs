@@ -183,7 +183,9 @@ namespace mrmf
 
         private void glassButton2_Click(object sender, EventArgs e)
         {
-            new Membership.PointSettings.PointSettingsForm().ShowDialog();
+            Membership.PointSettings.PointSettingsForm jf = new Membership.PointSettings.PointSettingsForm();
+            jf.ShowDialog();
+            jf.Dispose();
         }
     }
 }

@@ -91,6 +91,7 @@ namespace mrmf
                             SqlDataAdapter myDataAdapter = new SqlDataAdapter();
                             myDataAdapter.SelectCommand = myCommand;
                             myDataAdapter.Fill(ds);
+                            myConnection.Close();
                         }
 
                         

@@ -254,6 +254,7 @@ namespace App.MemberRenewal
             {
                 ChaXun(textBox1.Text.Trim());
             }
+            dh.Dispose();
         }
 
         private void InitializeComponent()

@@ -152,6 +152,15 @@ namespace App.MemberRenewal
 				MessageBox.Show("兑换数量必须为正整数！","系统提示：",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				return;
 			}
+			if(dataGridViewX1.SelectedRows.Count==0) return;
+			int yiXuan=shuLiang;//本商品已选择的数量加本次数量
+			foreach(System.Data.DataRow row in dt.Select("序号='"+dataGridViewX1.SelectedRows[0].Cells["序号"].Value+"'"))
+				yiXuan+=int.Parse(row["兑换数量"].ToString());
+			if(yiXuan>System.Convert.ToInt32(dataGridViewX1.SelectedRows[0].Cells["库存数量"].Value))
+			{
+				MessageBox.Show("库存数量不足不能兑换当前商品！","系统提示：",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				return;
+			}
 			if(heJiJiFen())
 			{
 				System.Data.DataRow newRow=dt.NewRow();

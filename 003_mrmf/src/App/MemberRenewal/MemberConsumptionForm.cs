@@ -110,6 +110,7 @@ namespace App.MemberRenewal
         {
             // Each click builds a new view, so input in the previous one is lost; clearing first
             // keeps a single filled view in the panel.
+            if (this.splitContainer1.Panel2.Controls.Count > 0) this.splitContainer1.Panel2.Controls[0].Dispose();
             this.splitContainer1.Panel2.Controls.Clear();
             ConsumptionView fei = new ConsumptionView();
             fei.Dock = DockStyle.Fill;
@@ -118,6 +119,7 @@ namespace App.MemberRenewal
 
         private void glassButton2_Click(object sender, EventArgs e)
         {
+            if (this.splitContainer1.Panel2.Controls.Count > 0) this.splitContainer1.Panel2.Controls[0].Dispose();
             this.splitContainer1.Panel2.Controls.Clear();
             MemberSearchControl hycc = new MemberSearchControl();
             hycc.Dock = DockStyle.Fill;

@@ -51,6 +51,7 @@ namespace Membership.PointSettings
             {
                 chushi();
             }
+            ass.Dispose();
         }
     }
 }

@@ -128,6 +128,7 @@ namespace mrmf.HuYuanGli
 
         private void glassButton1_Click(object sender, EventArgs e)
         {
+            if (this.splitContainer1.Panel2.Controls.Count > 0) this.splitContainer1.Panel2.Controls[0].Dispose();
             this.splitContainer1.Panel2.Controls.Clear();
             hyset h = new hyset();
             h.Dock = DockStyle.Fill;
@@ -138,6 +139,7 @@ namespace mrmf.HuYuanGli
         {
             // Clearing first keeps Panel2 to a single view; without it, each click would stack
             // another docked view behind the last.
+            if (this.splitContainer1.Panel2.Controls.Count > 0) this.splitContainer1.Panel2.Controls[0].Dispose();
             this.splitContainer1.Panel2.Controls.Clear();
             MultiLevelMemberView h = new MultiLevelMemberView();
             h.Dock = DockStyle.Fill;

@@ -176,6 +176,7 @@ namespace mrmf.HuYuanGli
             {
                 shuaxin();
             }
+            hy.Dispose();
         }
 
         private void glassButton2_Click(object sender, EventArgs e)
@@ -190,6 +191,7 @@ namespace mrmf.HuYuanGli
                 {
                     shuaxin();
                 }
+                hy.Dispose();
             }
             else
             {

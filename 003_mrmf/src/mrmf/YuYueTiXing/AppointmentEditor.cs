@@ -73,7 +73,7 @@ namespace mrmf.YuYueTiXing
             {
                 string st = "";
                 DateTime beida = dateTimePicker1.Value.Date + dateTimePicker2.Value.TimeOfDay;
-                st = " insert into 预约管理(预约时间,预约员工,详细信息,接待状态) values('" + beida + "','" + comboBox1.SelectedValue.ToString() + "','" + textBox1.Text.ToString().Trim().Replace("'", "''") + "','未接待')";
+                st = " insert into 预约管理(预约时间,预约员工,详细信息,接待状态) values('" + beida.ToString("s") + "'," + (comboBox1.SelectedValue == null ? "null" : "'" + comboBox1.SelectedValue + "'") + ",'" + textBox1.Text.ToString().Trim().Replace("'", "''") + "','未接待')";
                 if (DB.TianJia(st))
                 {
                     biaoshi = true;
@@ -84,7 +84,7 @@ namespace mrmf.YuYueTiXing
             {
                 string st = "";
                 DateTime beida = dateTimePicker1.Value.Date + dateTimePicker2.Value.TimeOfDay;
-                st = "update 预约管理 set 接待状态='"+comboBox2.Text.ToString().Trim()+"',预约时间='" + beida + "',预约员工='" + comboBox1.SelectedValue.ToString() + "',详细信息='" + textBox1.Text.ToString().Trim().Replace("'", "''") + "' where 编号='"+weiyizi.Replace("'", "''")+"'";
+                st = "update 预约管理 set 接待状态='"+comboBox2.Text.ToString().Trim()+"',预约时间='" + beida.ToString("s") + "',预约员工=" + (comboBox1.SelectedValue == null ? "null" : "'" + comboBox1.SelectedValue + "'") + ",详细信息='" + textBox1.Text.ToString().Trim().Replace("'", "''") + "' where 编号='"+weiyizi.Replace("'", "''")+"'";
                 if (DB.TianJia(st))
                 {
                     biaoshi = true;

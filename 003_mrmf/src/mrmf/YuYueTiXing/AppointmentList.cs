@@ -45,6 +45,7 @@ namespace mrmf.YuYueTiXing
             {
                 shuaxin();
             }
+            yy.Dispose();
         }
 
         private void glassButton1_Click(object sender, EventArgs e)
