@@ -183,9 +183,7 @@ namespace mrmf
 
         private void glassButton2_Click(object sender, EventArgs e)
         {
-            Membership.PointSettings.PointSettingsForm jf = new Membership.PointSettings.PointSettingsForm();
-            jf.ShowDialog();
-            jf.Dispose();
+            using (Membership.PointSettings.PointSettingsForm jf = new Membership.PointSettings.PointSettingsForm()) jf.ShowDialog();
         }
     }
 }
