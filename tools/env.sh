@@ -1,6 +1,6 @@
 # Sourced by test.sh and start.sh: brings up what the program needs on this machine.
 # - the PDF printer: CUPS with cups-pdf, a printer named PDF (jobs land as PDF files in ~/PDF);
-# - a private PostgreSQL cluster in .data/ (port $PGPORT, default 54329) with the schema and seed of 003_mrmf/db;
+# - a private PostgreSQL cluster in .data/ (port $PGPORT, default 54329) with the schema and seed of mrmf/db;
 #   UNION sorts rather than hashes, as SQL Server does, so 全部优惠 (序号 0) leads the discount list;
 # - the SQL Server stand-in (stubs/SqlServer, port 14330) that hands the program's SQL to it.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
@@ -30,7 +30,7 @@ up_db() { # up_db [reset]
   if [ "$1" = reset ]; then $PSQL -d postgres -c "drop database if exists mrmf with (force)"; fi
   if ! $PSQL -d postgres -tAc "select 1 from pg_database where datname='mrmf'" | grep -q 1; then
     $PSQL -d postgres -c "create database mrmf"
-    $PSQL -d mrmf -f "$ROOT/003_mrmf/db/schema.sql" -f "$ROOT/003_mrmf/db/seed.sql"
+    $PSQL -d mrmf -f "$ROOT/mrmf/db/schema.sql" -f "$ROOT/mrmf/db/seed.sql"
   fi
   if ! (echo >/dev/tcp/127.0.0.1/$SQLPORT) 2>/dev/null; then
     dotnet build -v q -nologo "$ROOT/stubs/SqlServer" >/dev/null

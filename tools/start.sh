@@ -4,8 +4,8 @@
 set -e
 source "$(dirname "$0")/env.sh"
 cd "$ROOT"
-dotnet build -nologo -v q 003_mrmf/mrmf.csproj
+dotnet build -nologo -v q mrmf/mrmf.csproj
 up_printer
 up_db
 up_display
-exec mono 003_mrmf/bin/Debug/net48/mrmf.exe
+exec mono mrmf/bin/Debug/net48/mrmf.exe
