@@ -86,7 +86,7 @@ class Program {
 		people.Add(new Person { Name = "Ann", Age = 25 });
 		CurrencyDataManager listManager = new CurrencyDataManager();
 		listManager.SetDataSource(people, "", context, false);
-		ListDataContoller lc = (ListDataContoller)listManager.DataController;
+		ListDataController lc = (ListDataController)listManager.DataController;
 		foreach(DataColumnInfo col in lc.Columns) Console.WriteLine("List column " + col.Handle + ": " + col.Name);
 		sort = new ColumnGroupSortInfoCollection();
 		sort.Add(new ColumnGroupSortInfo(0, -1, ColumnSortOrder.Ascending, null));

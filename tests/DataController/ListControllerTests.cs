@@ -47,9 +47,9 @@ namespace Tests.DataController
 
     public class ListControllerTests
     {
-        static ListDataContoller Bind(object list)
+        static ListDataController Bind(object list)
         {
-            ListDataContoller c = new ListDataContoller(new CurrencyDataManager());
+            ListDataController c = new ListDataController(new CurrencyDataManager());
             c.DataSource = list;
             return c;
         }
@@ -91,7 +91,7 @@ namespace Tests.DataController
             sortable.Supports = false;
             Assert.False(Bind(sortable).CanSort);
             sortable.Supports = true;
-            ListDataContoller c = Bind(sortable);
+            ListDataController c = Bind(sortable);
             Assert.True(c.CanSort);
             Assert.True(c.CanSortColumn(0));
             Assert.False(c.CanSortColumn(1));

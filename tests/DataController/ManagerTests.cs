@@ -33,7 +33,7 @@ namespace Tests.DataController
             manager.SetDataSource(people, "", context, false);
 
             Assert.True(disposed);
-            Assert.Same(people, Assert.IsType<ListDataContoller>(manager.DataController).DataSource);
+            Assert.Same(people, Assert.IsType<ListDataController>(manager.DataController).DataSource);
             Assert.True(manager.CheckDataSource(people, "", context));
         }
 

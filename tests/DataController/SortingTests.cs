@@ -66,7 +66,7 @@ namespace Tests.DataController
         public void ListSort_ReordersPlainListOrPassesSortableColumnsToXtraSortable()
         {
             List<Person> people = new List<Person> { new Person("Zoe", 31), new Person("Ann", 25), new Person("Bob", 25) };
-            ListDataContoller c = new ListDataContoller(new CurrencyDataManager());
+            ListDataController c = new ListDataController(new CurrencyDataManager());
             c.DataSource = people;
             ColumnGroupSortInfoCollection sort = new ColumnGroupSortInfoCollection();
             sort.Add(new ColumnGroupSortInfo(1, -1, ColumnSortOrder.Descending, null));

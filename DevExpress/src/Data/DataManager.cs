@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace DevExpress.Data {
 	/// <summary>
 	/// Owns the data controller that fits its data source and member: a DataView gets a
-	/// DataViewDataController, any other list a ListDataContoller. It keeps the current row and the
+	/// DataViewDataController, any other list a ListDataController. It keeps the current row and the
 	/// edit state, and raises ListChanged for the grid.
 	/// </summary>
 	public abstract class DataManager : IDisposable {
@@ -79,7 +79,7 @@ namespace DevExpress.Data {
 			if(!isView) source = ExtractRealSource(DataSource, DataMember);
 			if(DataController == null || (DataController is DataViewDataController) != isView) {
 				if(isView) SetDataController(new DataViewDataController(this));
-				else SetDataController(new ListDataContoller(this));
+				else SetDataController(new ListDataController(this));
 			}
 			DataController.DataSource = source;
 		}

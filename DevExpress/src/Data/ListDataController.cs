@@ -7,8 +7,8 @@ namespace DevExpress.Data {
 	/// Binds to any IList. Edit rights come from IBindingList when the list has one, and sorting
 	/// and filtering come from the Xtra interfaces.
 	/// </summary>
-	public class ListDataContoller : MasterViewDataController {
-		public ListDataContoller(DataManager manager) : base(manager) {
+	public class ListDataController : MasterViewDataController {
+		public ListDataController(DataManager manager) : base(manager) {
 		}
 		
 		public ListDataAdapter DataAdapter {
