@@ -77,7 +77,7 @@ namespace Tests
         public void MemberSearchFindsByCardNameAndDiscountKind()
         {
             Form host = Ui.Show(new App.MemberRenewal.MemberSearchControl());
-            DataGridView grid = Find<LxGrdView.LxGridView>(host, "lxGirdView1").xg;
+            DataGridView grid = Find<LxGrdView.LxGridView>(host, "lxGridView1").xg;
             int all = grid.Rows.Count;
             Assert.Equal(Db.Value("select count(*) from member m join hyka h on m.会员卡等级=h.编号 join yhzl y on m.优惠方式=y.序号"), all.ToString());
             Assert.Equal("全部优惠", Find<ComboBox>(host, "comboBox1").Text);

@@ -40,9 +40,9 @@ namespace Tests
         public void NothingPrintsWhenSwitchedOffAndABadPrinterIsReported()
         {
             using (new Settings("SetPrint.ini").Set("SET", "ShiF", "false"))
-                Assert.Null(Printed(() => mrmf.PringClass.dayingdb("添加会员一", " where 序号='1'"), 30));
+                Assert.Null(Printed(() => mrmf.PrintClass.dayingdb("添加会员一", " where 序号='1'"), 30));
             using (new Settings("SetPrint.ini").Set("SET", "PrintJ", "没有这台打印机"))
-                Assert.Equal(new[] { "指定的打印机无效！" }, Ui.Run(() => mrmf.PringClass.dayingdb("添加会员一", " where 序号='1'")));
+                Assert.Equal(new[] { "指定的打印机无效！" }, Ui.Run(() => mrmf.PrintClass.dayingdb("添加会员一", " where 序号='1'")));
         }
     }
 }

@@ -25,7 +25,7 @@ create table 报表文件 (xname text primary key, wenjiang bytea);
 create table xiaofei (序号 serial primary key, 会员 text, 商品 integer, 数量 numeric, 单价 numeric, 金额 numeric, 付款方式 text, 员工 integer, 日期 timestamp);
 create table chongzhi (序号 serial primary key, 会员 text, 金额 numeric, 日期 timestamp);
 
--- Receipts that PringClass prints: the member just added, and a bill paid by count.
+-- Receipts that PrintClass prints: the member just added, and a bill paid by count.
 create view 添加会员一 as
   select m.序号, m.会员卡号, m.姓名, h.会员卡级别, y.会员卡名称 as 优惠方式, m.卡内余额, m.剩余次数, m.会员积分, m.加入日期
   from member m left join hyka h on m.会员卡等级 = h.编号 left join yhzl y on m.优惠方式 = y.序号;

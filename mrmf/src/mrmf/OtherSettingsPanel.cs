@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace mrmf
 {
     /// <summary>
-    /// 其它设置：读写 SetPrint.ini 的 [SET]（PringClass 所读的打印设置）。
+    /// 其它设置：读写 SetPrint.ini 的 [SET]（PrintClass 所读的打印设置）。
     /// </summary>
     public class OtherSettingsPanel : UserControl
     {

@@ -1,7 +1,7 @@
 namespace SGSQLDB
 {
     /// <summary>
-    /// PringClass 所用的数据库类名：即 DataAccess.SqlDB。
+    /// PrintClass 所用的数据库类名：即 DataAccess.SqlDB。
     /// </summary>
     public class DataBase : DataAccess.SqlDB
     {
@@ -15,7 +15,7 @@ namespace SGSQLDB
     }
 
     /// <summary>
-    /// PringClass 所用的 ini 类名：即 mrmf.INIClass，INIClass(path) 指定文件。
+    /// PrintClass 所用的 ini 类名：即 mrmf.INIClass，INIClass(path) 指定文件。
     /// </summary>
     public class IniClass : mrmf.INIClass
     {

@@ -233,7 +233,7 @@ namespace App.MemberRenewal
             pc.AwardIntroducerPoints(jiFen, huiYuan);
             if (fuKuan == "计次")
             {
-                PringClass.dayingdb("计次一", " where 会员='" + huiYuan.Replace("'", "''") + "' and 日期='" + riQi.ToString("yyyy-MM-dd HH:mm:ss") + "'");
+                PrintClass.dayingdb("计次一", " where 会员='" + huiYuan.Replace("'", "''") + "' and 日期='" + riQi.ToString("yyyy-MM-dd HH:mm:ss") + "'");
             }
         }
 

@@ -20,7 +20,7 @@ namespace App.MemberRenewal
         private Glass.GlassButton glassButton1;
         private Glass.GlassButton glassButton2;
         private Glass.GlassButton glassButton3;
-        private LxGrdView.LxGridView lxGirdView1;
+        private LxGrdView.LxGridView lxGridView1;
 
         public MemberSearchControl()
         {
@@ -54,10 +54,10 @@ namespace App.MemberRenewal
             // Inner joins drop members whose card level or discount type has no matching row. The
             // filter is appended as is, so it must start with " where".
             string SqlQuery = "select 会员卡号,会员姓名=姓名,性别,入会日期=加入日期,会员卡级别,优惠方式=y.会员卡名称,会员积分,累计消费 as 消费金额,卡内余额,剩余次数,联系地址,其他信息,证件号码,出生日期,单位职业,电子邮件 from member m inner join hyka h on m.会员卡等级=h.编号 inner join yhzl y on m.优惠方式=y.序号 " + sw;
-            this.lxGirdView1.Setkey = "会员查询001";
-            this.lxGirdView1.SetSumText = "会员卡号";
+            this.lxGridView1.Setkey = "会员查询001";
+            this.lxGridView1.SetSumText = "会员卡号";
             DataSet ds = this.DB.GetDataSet(SqlQuery);
-            this.lxGirdView1.xg.DataSource = (object)ds.Tables[0];
+            this.lxGridView1.xg.DataSource = (object)ds.Tables[0];
         }
 
         private void glassButton2_Click(object sender, EventArgs e)
@@ -67,7 +67,7 @@ namespace App.MemberRenewal
 
         private void glassButton3_Click(object sender, EventArgs e)
         {
-            this.lxGirdView1.Print();
+            this.lxGridView1.Print();
         }
 
         protected override void Dispose(bool disposing)
@@ -90,7 +90,7 @@ namespace App.MemberRenewal
             this.glassButton1 = new Glass.GlassButton();
             this.glassButton3 = new Glass.GlassButton();
             this.glassButton2 = new Glass.GlassButton();
-            this.lxGirdView1 = new LxGrdView.LxGridView();
+            this.lxGridView1 = new LxGrdView.LxGridView();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
@@ -106,7 +106,7 @@ namespace App.MemberRenewal
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = Orientation.Horizontal;
             this.splitContainer1.Panel1.Controls.Add((Control)this.splitContainer2);
-            this.splitContainer1.Panel2.Controls.Add((Control)this.lxGirdView1);
+            this.splitContainer1.Panel2.Controls.Add((Control)this.lxGridView1);
             this.splitContainer1.Size = new Size(832, 454);
             this.splitContainer1.SplitterDistance = 77;
             this.splitContainer1.SplitterWidth = 1;
@@ -198,15 +198,15 @@ namespace App.MemberRenewal
             this.glassButton2.TabIndex = 32;
             this.glassButton2.Text = "全部";
             this.glassButton2.Click += new EventHandler(this.glassButton2_Click);
-            this.lxGirdView1.Dock = DockStyle.Fill;
-            this.lxGirdView1.Location = new Point(0, 0);
-            this.lxGirdView1.Name = "lxGirdView1";
-            this.lxGirdView1.Setkey = "";
-            this.lxGirdView1.SetReadOnlyLx = (string[][])null;
-            this.lxGirdView1.SetShowH = (string[][])null;
-            this.lxGirdView1.SetSumText = "";
-            this.lxGirdView1.Size = new Size(832, 376);
-            this.lxGirdView1.TabIndex = 23;
+            this.lxGridView1.Dock = DockStyle.Fill;
+            this.lxGridView1.Location = new Point(0, 0);
+            this.lxGridView1.Name = "lxGridView1";
+            this.lxGridView1.Setkey = "";
+            this.lxGridView1.SetReadOnlyLx = (string[][])null;
+            this.lxGridView1.SetShowH = (string[][])null;
+            this.lxGridView1.SetSumText = "";
+            this.lxGridView1.Size = new Size(832, 376);
+            this.lxGridView1.TabIndex = 23;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add((Control)this.splitContainer1);

@@ -133,7 +133,7 @@ namespace mrmf.HuYuanGli
                 {
                     string xh = DB.GetFanHui("select 序号 from member where 会员卡号=@kh", new SqlParameter("@kh", textBox1.Text.Trim())).ToString();
                     new mrmf.PointCalculator().SetTuJiHy(xh);
-                    mrmf.PringClass.dayingdb("添加会员一", " where 序号='" + xh + "'");
+                    mrmf.PrintClass.dayingdb("添加会员一", " where 序号='" + xh + "'");
                 }
             }
             else

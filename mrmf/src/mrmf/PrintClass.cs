@@ -10,7 +10,7 @@ using FastReport;
 
 namespace mrmf
 {
-    public class PringClass
+    public class PrintClass
     {
         private static string SqlText(string value)
         {
