@@ -159,7 +159,7 @@ namespace DevExpress.Data {
 		}
 
 		public virtual IList GetChildDataView(int rowHandle, int relationIndex) {
-			int masterRowHandle = (int)DataAdapter.GetRowHandle(rowHandle);
+			int masterRowHandle = DataAdapter.GetRowHandle(rowHandle);
 			if(!IsMasterRow(masterRowHandle)) {
 				return null;
 			}
@@ -173,7 +173,7 @@ namespace DevExpress.Data {
 		}
 
 		protected virtual object GetMasterRowObject(int rowHandle) {
-			rowHandle = (int)DataAdapter.GetRowHandle(rowHandle);
+			rowHandle = DataAdapter.GetRowHandle(rowHandle);
 			return DataAdapter.GetRow(rowHandle);
 		}
 

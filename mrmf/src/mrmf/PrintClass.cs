@@ -95,9 +95,7 @@ namespace mrmf
                         }
 
                         
-                        DataTable DT = new DataTable();
-                        DT.TableName = "报表数据";
-                        DT = ds.Tables[0].Copy();
+                        DataTable DT = ds.Tables[0].Copy();
                         mreport.Load(strfrx);
                         mreport.RegisterData(DT, "报表数据");
                         

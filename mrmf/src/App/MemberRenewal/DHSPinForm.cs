@@ -169,7 +169,7 @@ namespace App.MemberRenewal
 				newRow["兑换数量"]=shuLiang.ToString();
 
                 int jiFen = System.Convert.ToInt32(dataGridViewX1.SelectedRows[0].Cells["兑换积分"].Value);
-                newRow["兑换分数"] = System.Convert.ToString(int.Parse(newRow["兑换数量"].ToString()) * jiFen);
+                newRow["兑换分数"] = System.Convert.ToString(shuLiang * jiFen);
 				dt.Rows.Add(newRow);
 			}
 

@@ -8,7 +8,7 @@ namespace App.MemberRenewal
 {
     public class MemberSearchControl : UserControl
     {
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private SqlDB DB = new SqlDB();
         private SplitContainer splitContainer1;
         private SplitContainer splitContainer2;
@@ -32,7 +32,7 @@ namespace App.MemberRenewal
             this.HuiYuanXInxi("");
             // The first row, value '0' with text 全部优惠, means no discount filter;
             // glassButton1_Click tests for that same text, so both must change together.
-            this.comboBox1.DataSource = (object)this.DB.GetDataSet("select '0' as 序号,'全部优惠' as 会员卡名称  union select 序号,会员卡名称 from yhzl").Tables[0];
+            this.comboBox1.DataSource = this.DB.GetDataSet("select '0' as 序号,'全部优惠' as 会员卡名称  union select 序号,会员卡名称 from yhzl").Tables[0];
             this.comboBox1.DisplayMember = "会员卡名称";
             this.comboBox1.ValueMember = "序号";
         }
@@ -57,7 +57,7 @@ namespace App.MemberRenewal
             this.lxGridView1.Setkey = "会员查询001";
             this.lxGridView1.SetSumText = "会员卡号";
             DataSet ds = this.DB.GetDataSet(SqlQuery);
-            this.lxGridView1.xg.DataSource = (object)ds.Tables[0];
+            this.lxGridView1.xg.DataSource = ds.Tables[0];
         }
 
         private void glassButton2_Click(object sender, EventArgs e)
@@ -79,7 +79,7 @@ namespace App.MemberRenewal
 
         private void InitializeComponent()
         {
-            this.components = (IContainer)new Container();
+            this.components = new Container();
             this.splitContainer1 = new SplitContainer();
             this.splitContainer2 = new SplitContainer();
             this.textBox1 = new DevComponents.DotNetBar.Controls.TextBoxX();
@@ -105,8 +105,8 @@ namespace App.MemberRenewal
             this.splitContainer1.Location = new Point(0, 0);
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = Orientation.Horizontal;
-            this.splitContainer1.Panel1.Controls.Add((Control)this.splitContainer2);
-            this.splitContainer1.Panel2.Controls.Add((Control)this.lxGridView1);
+            this.splitContainer1.Panel1.Controls.Add(this.splitContainer2);
+            this.splitContainer1.Panel2.Controls.Add(this.lxGridView1);
             this.splitContainer1.Size = new Size(832, 454);
             this.splitContainer1.SplitterDistance = 77;
             this.splitContainer1.SplitterWidth = 1;
@@ -117,11 +117,11 @@ namespace App.MemberRenewal
             this.splitContainer2.Location = new Point(0, 0);
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Orientation = Orientation.Horizontal;
-            this.splitContainer2.Panel1.Controls.Add((Control)this.textBox1);
-            this.splitContainer2.Panel1.Controls.Add((Control)this.comboBox1);
-            this.splitContainer2.Panel1.Controls.Add((Control)this.label2);
-            this.splitContainer2.Panel1.Controls.Add((Control)this.label1);
-            this.splitContainer2.Panel2.Controls.Add((Control)this.panel1);
+            this.splitContainer2.Panel1.Controls.Add(this.textBox1);
+            this.splitContainer2.Panel1.Controls.Add(this.comboBox1);
+            this.splitContainer2.Panel1.Controls.Add(this.label2);
+            this.splitContainer2.Panel1.Controls.Add(this.label1);
+            this.splitContainer2.Panel2.Controls.Add(this.panel1);
             this.splitContainer2.Size = new Size(832, 77);
             this.splitContainer2.SplitterDistance = 42;
             this.splitContainer2.SplitterWidth = 1;
@@ -151,9 +151,9 @@ namespace App.MemberRenewal
             this.label1.TabIndex = 10;
             this.label1.Text = "快速查找：";
             this.panel1.BackColor = Color.LightSteelBlue;
-            this.panel1.Controls.Add((Control)this.glassButton1);
-            this.panel1.Controls.Add((Control)this.glassButton3);
-            this.panel1.Controls.Add((Control)this.glassButton2);
+            this.panel1.Controls.Add(this.glassButton1);
+            this.panel1.Controls.Add(this.glassButton3);
+            this.panel1.Controls.Add(this.glassButton2);
             this.panel1.Dock = DockStyle.Bottom;
             this.panel1.Location = new Point(0, -6);
             this.panel1.Name = "panel1";
@@ -202,14 +202,14 @@ namespace App.MemberRenewal
             this.lxGridView1.Location = new Point(0, 0);
             this.lxGridView1.Name = "lxGridView1";
             this.lxGridView1.Setkey = "";
-            this.lxGridView1.SetReadOnlyLx = (string[][])null;
-            this.lxGridView1.SetShowH = (string[][])null;
+            this.lxGridView1.SetReadOnlyLx = null;
+            this.lxGridView1.SetShowH = null;
             this.lxGridView1.SetSumText = "";
             this.lxGridView1.Size = new Size(832, 376);
             this.lxGridView1.TabIndex = 23;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.splitContainer1);
+            this.Controls.Add(this.splitContainer1);
             this.Name = "MemberSearchControl";
             this.Size = new Size(832, 454);
             this.Load += new EventHandler(this.MemberSearchControl_Load);
