@@ -51,7 +51,7 @@ namespace Tests
         [Fact]
         public void PointRulesAreAddedAndDeleted()
         {
-            Membership.PointSettings.addScouse add = new Membership.PointSettings.addScouse();
+            Membership.PointSettings.AddPointSettingForm add = new Membership.PointSettings.AddPointSettingForm();
             add.Show();
             Find<TextBox>(add, "textBox3").Text = "0";
             Assert.Equal(new[] { "消费积分设置,应大于 0 ，请重新输入！" }, Ui.Run(() => Click(add, "glassButton1")));

@@ -45,13 +45,13 @@ namespace Membership.PointSettings
 
         private void glassButton1_Click(object sender, EventArgs e)
         {
-            addScouse ass = new addScouse();
-            ass.ShowDialog();
-            if (ass.ShuaXin)
+            AddPointSettingForm add = new AddPointSettingForm();
+            add.ShowDialog();
+            if (add.ShuaXin)
             {
                 chushi();
             }
-            ass.Dispose();
+            add.Dispose();
         }
     }
 }

@@ -3,12 +3,12 @@ using System;
 using System.Windows.Forms;
 namespace Membership.PointSettings
 {
-    public partial class addScouse : Form
+    public partial class AddPointSettingForm : Form
     {
         DataAccess.SqlDB DB = new DataAccess.SqlDB();
         public bool ShuaXin=false;
 
-        public addScouse()
+        public AddPointSettingForm()
         {
             InitializeComponent();
         }

@@ -1,6 +1,6 @@
 namespace Membership.PointSettings
 {
-    partial class addScouse
+    partial class AddPointSettingForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -97,7 +97,7 @@ namespace Membership.PointSettings
             this.glassButton1.Text = "确定";
             this.glassButton1.Click += new System.EventHandler(this.glassButton1_Click);
             // 
-            // addScouse
+            // AddPointSettingForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -112,7 +112,7 @@ namespace Membership.PointSettings
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "addScouse";
+            this.Name = "AddPointSettingForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
